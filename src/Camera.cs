@@ -9,7 +9,6 @@ namespace BloodHockey
     using Microsoft.Xna.Framework.Media;
     using System;
     using System.Linq;
-    using System.Windows.Forms;
     using FarseerPhysics;
     using FarseerPhysics.Dynamics;
     using FarseerPhysics.Factories;

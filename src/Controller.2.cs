@@ -20,7 +20,6 @@ namespace BloodHockey
         static public Keys SHOOT_kb = Keys.NumPad1;
         static public Keys CYCLEPLAYER_kb = Keys.NumPad0;
         static public Keys SPECIAL_kb = Keys.Space;
-        static public MouseState mouse;
         static public Vector2 debugVector = new Vector2(0, 0);
         static public int playerMouseIndex = 0;
 

@@ -221,11 +221,14 @@ namespace BloodHockey
             GameManager.currentGameState = GameManager.gameState.movingIntoPosition;
 
             // Replaces the system cursor on the Windows Forms window behind the XNA game window;
-            // the cursor file must be present under Content\Cursor.
+            // the cursor file must be present under Content\Cursor. Windows only: elsewhere the
+            // window is no Windows Forms form.
+#if WINDOWS
             System.Windows.Forms.Cursor cursor = NativeMethods.LoadCustomCursor("Content\\Cursor\\cursor.cur");
             System.Windows.Forms.Form form = (System.Windows.Forms.Form)System.Windows.Forms.Form.FromHandle(Window.Handle);
 
             form.Cursor = cursor;
+#endif
             
             // base.Initialize calls LoadContent, so everything above is ready before any content
             // is loaded.

@@ -12,19 +12,6 @@ namespace BloodHockey
     public partial class HockeyMan
     {
 
-        //Texture of player
-        public Texture2D Texture;
-
-        public SoundEffectInstance shotChargeSound;
-
-        public Random rand;
-        private SoundEffectInstance chargeInstance;
-
-        //current frame for the list of rectangles
-        public int currentFrame;
-
-        //Farseer Body type which will handle collision and movement
-        public Body body;
 
 
         /// <summary>

@@ -18,11 +18,6 @@ namespace BloodHockey
 {
     public partial class HockeyMan
     {
-        public Random rand;
-        
-        public int currentFrame;
-
-        public FarseerPhysics.Dynamics.Body body;
 
 
         public virtual void Update(GameTime gameTime)

@@ -10,11 +10,6 @@ namespace BloodHockey
 {
     public partial class HockeyMan
     {
-        public Random rand;
-        SoundEffectInstance chargeInstance;
-
-        public int currentFrame;
-        public Body body;
 
         public void detectCheckCollisions()
         {

@@ -11,10 +11,6 @@ namespace BloodHockey
 {
     public partial class HockeyMan
     {
-        public Random rand;
-        SoundEffectInstance chargeInstance;
-
-        public Body body;
 
         /// <summary>
         /// Releases a held puck. Mouse aim gets the random accuracy skew; keyboard and gamepad

@@ -6,7 +6,6 @@ namespace BloodHockey
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Audio;
     using Microsoft.Xna.Framework.Content;
-    using Microsoft.Xna.Framework.GamerServices;
     using Microsoft.Xna.Framework.Graphics;
     using Microsoft.Xna.Framework.Input;
     using Microsoft.Xna.Framework.Media;
@@ -23,7 +22,7 @@ namespace BloodHockey
     using FarseerPhysics.DebugView;
 
 
-    public class HockeyMan
+    public partial class HockeyMan
     {
         // Enums get placed at beginning
         public enum CharacterDirection
@@ -87,65 +86,6 @@ namespace BloodHockey
             referee
         }
 
-        /// <summary>
-        /// Class Data Variables Ahead
-        /// </summary>
-        /// 
-        // Textures and Body
-        public Texture2D Texture;
-        public Random rand = new Random();
-        public Body body;
-
-        // Riot animation and data
-        public List<Rectangle> AnimationRiotAngry = new List<Rectangle>();      // idle 0 - 2 frames
-        public bool riotMode = false;
-
-        // Animation Lists for Fighting and Cheer
-        public List<Rectangle> AnimationSkatingFightingSide = new List<Rectangle>();    // skating 0 - 2 frames
-        public List<Rectangle> AnimationSkatingFightingUp = new List<Rectangle>();      // skating 2 - 2 frames
-        public List<Rectangle> AnimationSkatingFightingDown = new List<Rectangle>();    // skating 2 - 2 frames
-        public List<Rectangle> AnimationSkiddingFighting = new List<Rectangle>();       // stop 0 - 3 frames
-        public List<Rectangle> AnimationIdleFighting = new List<Rectangle>();           // idle 0 - 2 frames
-        public List<Rectangle> AnimationPunch = new List<Rectangle>();                  // punch 0 - 1
-        public List<Rectangle> AnimationFallenFighting = new List<Rectangle>();         // fallen 0 - 3
-        public List<Rectangle> AnimationStunnedFighting = new List<Rectangle>();        // fallen 0 - 3
-
-        // Stretch Vector
-        public Vector2 trailVector;
-
-        // Var vars
-        public int playerIndex;
-        public CharacterSize playerSize;
-        public CharacterState state = CharacterState.skating;
-        public CharacterDirection direction = CharacterDirection.right;
-        public bool isCharging = false;
-        public bool shooting = false;
-        public Team team = Team.away;
-        public Color tintColor = new Color(0f, 0f, 0f);
-        public SpriteEffects effect = new SpriteEffects();
-
-        // riot data
-        public bool riotScared = false;
-
-        // ai data
-        public List<WayPoint> wayPoints = new List<WayPoint>();     // current waypoint list
-        public Vector2 LOSVectorTop;                                // ai shot vectors (line of site)
-        public Vector2 LOSVectorBottom;                             // ai shot vectors (line of site)
-        public float shootingDistance = 192f;                      // ai shot caluc
-        public float AIshootingTimer = 0f;                          // ai shot want
-        public float AIChargeGoal = 100.0f;
-        public Vector2 AITarget = new Vector2();
-        public float AIOneTimerRate = 0;
-        public int baseShotChance = 25;
-
-        // aggro
-        public bool aggroMode = false;                              // ai aggro to support hit subtitute turned out to be off screen
-        public float aggroTimer = 0;
-
-        // riot data
-        public float RiotAngryTimer = 0;
-        public float RiotAngryTime = 0;
-        public float RiotAngryFrameTimer = 0;
 
         /// <summary>
         /// Replaces the whole waypoint list with one detour point when the straight path to

@@ -9,20 +9,6 @@ namespace BloodHockey
 {
     static partial class MenuManager
     {
-        /// <summary>
-        /// Which side of the matchup a menu input has claimed. The mouse and each of the four
-        /// gamepads hold one of these values.
-        /// </summary>
-        public enum TeamChoice
-        {
-            Home,
-            Away,
-            /// <summary>
-            /// None marks an input that has picked neither side. scanForLineUpRandomization treats
-            /// it as not claiming Home or Away.
-            /// </summary>
-            None
-        };
 
         /// <summary>
         /// Sets one skater's body type from an explicit value and records it in the side's lineup.

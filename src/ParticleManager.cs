@@ -4,7 +4,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Content;
 using FarseerPhysics;
 using FarseerPhysics.Factories;
@@ -13,7 +12,6 @@ using FarseerPhysics.Collision;
 using FarseerPhysics.Dynamics.Contacts;
 using FarseerPhysics.DebugViews;
 using FarseerPhysics.Common;
-using System.Windows.Forms;
 
 namespace BloodHockey
 {

@@ -1,6 +1,6 @@
 namespace BloodHockey
 {
-#if WINDOWS || XBOX
+#if WINDOWS || XBOX || LINUX
     internal static class Program
     {
         /// <summary>
