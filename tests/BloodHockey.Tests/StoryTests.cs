@@ -1,0 +1,33 @@
+using Xunit;
+
+namespace BloodHockey.Tests
+{
+    public class StoryTests
+    {
+        static void NextPhaseFrom(StoryManager.Scene scene)
+        {
+            StoryManager.currentScene = scene;
+            StoryManager.nextScene = scene;
+            StoryManager.fadingOut = false;
+            StoryManager.nextPhase();
+        }
+
+        [Fact]
+        public void NextPhaseFadesIntoTheSceneThatFollowsInTheStory()
+        {
+            NextPhaseFrom(StoryManager.Scene.Intro);
+            Assert.True(StoryManager.fadingOut);
+            Assert.Equal(StoryManager.Scene.PaperworkFacility, StoryManager.nextScene);
+
+            NextPhaseFrom(StoryManager.Scene.PaperworkFacility);
+            Assert.Equal(StoryManager.Scene.HoldingCell, StoryManager.nextScene);
+
+            NextPhaseFrom(StoryManager.Scene.Shower);
+            Assert.Equal(StoryManager.Scene.Office, StoryManager.nextScene);
+
+            // The cell leaves for the rink by itself; nextPhase starts no fade there.
+            NextPhaseFrom(StoryManager.Scene.HoldingCell);
+            Assert.False(StoryManager.fadingOut);
+        }
+    }
+}
