@@ -56,6 +56,7 @@ namespace BloodHockey
             fightLoss,
             fightWin,
             RiotAngry,
+            licking,
         }
         public enum ControllerState
         {

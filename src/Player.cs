@@ -36,7 +36,8 @@ namespace BloodHockey
             gp2,
             gp3,
             gp4,
-            keyboard
+            keyboard,
+            gamepad
         }
         public enum team
         {

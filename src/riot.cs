@@ -31,6 +31,15 @@ namespace BloodHockey
         //how the scene is transitioning
         public static int phase = 0;
 
+        /// <summary>
+        /// Names for the values of phase. They are int constants, not an enum, so that they
+        /// compare directly with phase.
+        /// </summary>
+        public static class riotRules
+        {
+            public const int greeting = 0, defeated = 1, dialogue = 2, fight = 10, resurfacer = 20;
+        }
+
         //this controls changes to how the scene looks in phase 0
         public static float shakeTimer = 0;
         public static float shakeTime = 0.05f;
