@@ -92,7 +92,7 @@ namespace BloodHockey
                                 MenuManager.toggleSelection();
                             }
                             else if (!main)
-                                goTo(MenuManager.MenuState.MainMenu, 2);
+                                goTo(MenuManager.MenuState.MainMenu, 3);
                         }
                     }
                     break;
@@ -198,7 +198,7 @@ namespace BloodHockey
                     if (menuHit(LEFT) || menuHit(RIGHT))
                         MenuManager.toggleSelectionDirection(menuHit(RIGHT));
                     else if (menuHit(CONFIRM) || menuHit(BACK) || clicked(true) || clicked(false))
-                        goTo(MenuManager.MenuState.MainMenu, 3);
+                        goTo(MenuManager.MenuState.MainMenu, 4);
                     break;
 
                 case MenuManager.MenuState.exhibitionRecap:

@@ -228,6 +228,9 @@ namespace BloodHockey
             System.Windows.Forms.Form form = (System.Windows.Forms.Form)System.Windows.Forms.Form.FromHandle(Window.Handle);
 
             form.Cursor = cursor;
+#else
+            // No custom cursor here, so the system cursor is shown instead.
+            IsMouseVisible = true;
 #endif
             
             // base.Initialize calls LoadContent, so everything above is ready before any content

@@ -45,22 +45,27 @@ namespace BloodHockey
                 }
                 else if (currentSlot == 2)
                 {
+                    // The menu fades out and Update then hands over to story mode.
+                    storyModeSelected = true;
+                }
+                else if (currentSlot == 3)
+                {
                     menuState = MenuState.ChallengeModeMenu;
                     currentSlot = 0;
                 }
 
-                else if (currentSlot == 3)
+                else if (currentSlot == 4)
                 {
                     Leaderboards.loadLeaderboardMenu();
                     menuState = MenuState.leaderboards;
                     currentSlot = 0;
                 }
-                else if (currentSlot == 4)
+                else if (currentSlot == 5)
                 {
                     menuState = MenuState.Options;
                     currentSlot = 0;
                 }
-                else if (currentSlot == 5)
+                else if (currentSlot == 6)
                 {
                     // Exits the game straight from the main menu without further confirmation.
                     Game1.thisGame.Exit();

@@ -91,7 +91,7 @@ namespace BloodHockey
             // mode by its index in this list must be changed with it.
             MainMenuText.Add("exhibition mode");
             MainMenuText.Add("Tournament mode");
-           
+            MainMenuText.Add("story mode");
             MainMenuText.Add("challenge mode");
             MainMenuText.Add("Leaderboards");
             MainMenuText.Add("options");

@@ -655,7 +655,7 @@ namespace BloodHockey
                                 if (GameManager.currentGameState == GameManager.gameState.NotInAGame && Game1.controlState != Game1.ControlState.StoryMode)
                                 {
                                     MenuManager.menuState = MenuManager.MenuState.MainMenu;
-                                    MenuManager.currentSlot = 4;
+                                    MenuManager.currentSlot = 5;
                                     MenuManager.delayInputTimer = 0;
                                     currentSlot = 0;
                                     saveOptionData();
@@ -784,7 +784,7 @@ namespace BloodHockey
                     if (GameManager.currentGameState == GameManager.gameState.NotInAGame)
                     {
                         MenuManager.menuState = MenuManager.MenuState.MainMenu;
-                        MenuManager.currentSlot = 4;
+                        MenuManager.currentSlot = 5;
                         MenuManager.delayInputTimer = 0;
                         currentSlot = 0;
                         saveOptionData();
