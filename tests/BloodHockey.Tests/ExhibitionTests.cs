@@ -14,17 +14,10 @@ namespace BloodHockey.Tests
             return ConvertUnits.ToDisplayUnits(h.body.Position);
         }
 
-        static void StartMatch()
-        {
-            TestGame.Started();
-            MenuManager.MouseChoice = MenuManager.TeamChoice.Home;
-            MenuManager.startExhibitionGame();
-        }
-
         [Fact]
         public void AnExhibitionMatchPutsThePuckBothGoaliesAndBothTeamsOnTheIce()
         {
-            StartMatch();
+            TestGame.Match();
             TestGame.Frames(120);
 
             Assert.Equal(Game1.ControlState.PlayingGame, Game1.controlState);
@@ -41,8 +34,7 @@ namespace BloodHockey.Tests
         [Fact]
         public void ALoosePuckInTheRightGoalScoresForHomeInTheFirstPeriod()
         {
-            StartMatch();
-            TestGame.Frames(2);
+            TestGame.Match();
             GameManager.currentGameState = GameManager.gameState.playingNormal;
             GameManager.period = 1;
             int home = GameManager.homeGoals, away = GameManager.awayGoals;
@@ -60,8 +52,7 @@ namespace BloodHockey.Tests
         [Fact]
         public void APuckShotAtTheBoardsBouncesBackOntoTheIce()
         {
-            StartMatch();
-            TestGame.Frames(2);
+            TestGame.Match();
             GameManager.currentGameState = GameManager.gameState.playingNormal;
             Puck puck = PhysicsManager.puckList[0];
             puck.state = Puck.puckState.loose;
@@ -76,8 +67,7 @@ namespace BloodHockey.Tests
         [Fact]
         public void ACheckKnocksDownTheSkaterInReach()
         {
-            StartMatch();
-            TestGame.Frames(2);
+            TestGame.Match();
             HockeyMan checker = GameManager.hockeyPlayerList[0], victim = GameManager.hockeyPlayerList[6];
             victim.state = HockeyMan.CharacterState.skating;
             victim.body.Position = checker.body.Position + new Vector2(checker.checkRange * 0.5f, 0);

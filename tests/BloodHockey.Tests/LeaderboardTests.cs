@@ -8,9 +8,7 @@ namespace BloodHockey.Tests
         [Fact]
         public void AWonMatchIsUploadedAndTheLeaderboardMenuShowsIt()
         {
-            TestGame.Frames(2);
-            MenuManager.MouseChoice = MenuManager.TeamChoice.Home;
-            MenuManager.startExhibitionGame();
+            TestGame.Match();
             GameManager.homeGoals = 5;
             GameManager.awayGoals = 1;
             int wins = SteamStats.Wins;

@@ -1,30 +1,35 @@
 using System;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
 using FarseerPhysics;
-using FarseerPhysics.Dynamics;
 using Xunit;
 
 namespace BloodHockey.Tests
 {
-    // No GraphicsDevice, and no textures: skaters, goalies and the puck on a fresh Game1.world.
-    // Skaters need their charge sounds, so OpenAL (ALSOFT_DRIVERS=null in CI).
+    // The skaters, goalies and puck of a match in the shared running game, stepped by hand
+    // (needs a display: Xvfb in CI).
     public class MatchTests
     {
         const float Frame = 1f / 60f;
 
-        static void NewWorld()
+        static HockeyMan Skater(float x, int index)
         {
-            Game1.world = new World(Vector2.Zero);
-            ConvertUnits.SetDisplayUnitToSimUnitRatio(25);
-            Game1.charge = new SoundEffect(new byte[800], 8000, AudioChannels.Mono);
-            Game1.shotCharge = new SoundEffect(new byte[800], 8000, AudioChannels.Mono);
-            GameManager.timeScale = 1f;
+            HockeyMan skater = GameManager.hockeyPlayerList[index];
+            skater.state = HockeyMan.CharacterState.skating;
+            skater.hasPuck = false;
+            skater.canGetPuck = true;
+            // As the drop of the puck at a face-off leaves them.
+            skater.body.CollidesWith = FarseerPhysics.Dynamics.Category.All;
+            skater.body.Position = ConvertUnits.ToSimUnits(new Vector2(x, 400));
+            skater.body.LinearVelocity = Vector2.Zero;
+            return skater;
         }
 
-        static HockeyMan Skater(float x, int index, HockeyMan.Team team)
+        static void Park(params int[] indexes)
         {
-            return new HockeyMan(new Vector2(x, 400), null, new Rectangle(0, 0, 25, 25), Vector2.Zero, BodyType.Dynamic, index, team, true);
+            // Everyone else off the ice, out of the way.
+            for (int i = 0; i < GameManager.hockeyPlayerList.Count; i++)
+                if (Array.IndexOf(indexes, i) < 0)
+                    GameManager.hockeyPlayerList[i].body.Position = ConvertUnits.ToSimUnits(new Vector2(-5000 + 100 * i, -5000));
         }
 
         [Fact]
@@ -40,12 +45,17 @@ namespace BloodHockey.Tests
         [Fact]
         public void ALoosePuckPassesThroughWhoeverJustLetItGoAndGoesToTheNextSkaterItTouches()
         {
-            NewWorld();
+            TestGame.Match();
             GameManager.currentGameState = GameManager.gameState.playingNormal;
-            HockeyMan shooter = Skater(500, 0, HockeyMan.Team.home);
-            HockeyMan receiver = Skater(600, 6, HockeyMan.Team.away);
-            Puck puck = new Puck(new Vector2(500, 400), null, new Rectangle(25, 0, 25, 25), Vector2.Zero, BodyType.Dynamic);
+            Park(0, 6);
+            HockeyMan shooter = Skater(500, 0);
+            HockeyMan receiver = Skater(600, 6);
+            Puck puck = PhysicsManager.puckList[0];
+            puck.state = Puck.puckState.loose;
+            puck.body.CollidesWith = FarseerPhysics.Dynamics.Category.All;
+            puck.body.Position = ConvertUnits.ToSimUnits(new Vector2(500, 400));
             puck.indexOfController = 0;
+            puck.coolDownTimer = 0;
             puck.body.LinearVelocity = new Vector2(20, 0);
 
             for (int i = 0; i < 30 && !receiver.hasPuck; i++)
@@ -62,11 +72,15 @@ namespace BloodHockey.Tests
         [Fact]
         public void TheGoalieFollowsThePuckUpToHisReachAndGoesBackToTheMiddleOutOfPlay()
         {
-            NewWorld();
-            Goalie goalie = new Goalie(new Vector2(242, 458), null, new Rectangle(0, 0, 25, 25), Vector2.Zero, BodyType.Kinematic, 4, HockeyMan.Team.home, false);
+            TestGame.Match();
+            Park(4);
+            Goalie goalie = (Goalie)GameManager.hockeyPlayerList[4];
             goalie.changeDifficulty(HockeyMan.Difficulty.hard);
-            PhysicsManager.puckList.Clear();
-            PhysicsManager.puckList.Add(new Puck(new Vector2(700, 300), null, new Rectangle(25, 0, 25, 25), Vector2.Zero, BodyType.Dynamic));
+            goalie.body.Position = ConvertUnits.ToSimUnits(goalie.centerPosition);
+            Puck puck = PhysicsManager.puckList[0];
+            puck.state = Puck.puckState.loose;
+            puck.body.Position = ConvertUnits.ToSimUnits(new Vector2(700, 300));
+            puck.body.LinearVelocity = Vector2.Zero;
 
             GameManager.currentGameState = GameManager.gameState.playingNormal;
             for (int i = 0; i < 60; i++)
@@ -74,8 +88,9 @@ namespace BloodHockey.Tests
                 goalie.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(Frame)));
                 Game1.world.Step(Frame);
             }
-            Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.Y), 405f, 407f);
-            Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.X), 241f, 243f);
+            // The puck is high up the ice: he goes his full 52 pixels up and stays on his line.
+            Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.Y), goalie.centerPosition.Y - 53, goalie.centerPosition.Y - 51);
+            Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.X), goalie.centerPosition.X - 1, goalie.centerPosition.X + 1);
 
             GameManager.currentGameState = GameManager.gameState.playingGoal;
             for (int i = 0; i < 60; i++)
@@ -83,14 +98,14 @@ namespace BloodHockey.Tests
                 goalie.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(Frame)));
                 Game1.world.Step(Frame);
             }
-            Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.Y), 457f, 459f);
+            Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.Y), goalie.centerPosition.Y - 1, goalie.centerPosition.Y + 1);
         }
 
         [Fact]
         public void PlayerSizeSetsChargeRateMassAndCelebration()
         {
-            NewWorld();
-            HockeyMan man = Skater(500, 1, HockeyMan.Team.home);
+            TestGame.Started();
+            HockeyMan man = GameManager.hockeyPlayerList[1];
 
             man.setPlayerSize(HockeyMan.CharacterSize.Fat, 0);
             Assert.Equal(man.chargeRateFat, man.chargeRate);

@@ -13,6 +13,22 @@ namespace BloodHockey.Tests
         }
 
         [Fact]
+        public void StoryModeChosenInTheMainMenuFadesIntoTheIntro()
+        {
+            TestGame.Frames(1);
+            Game1.controlState = Game1.ControlState.Menu;
+            MenuManager.menuState = MenuManager.MenuState.MainMenu;
+            MenuManager.currentSlot = 2;
+            MenuManager.toggleSelection();
+            for (int i = 0; i < 600 && Game1.controlState != Game1.ControlState.StoryMode; i++)
+                TestGame.Frames(1);
+
+            Assert.Equal(Game1.ControlState.StoryMode, Game1.controlState);
+            Assert.Equal(StoryManager.Scene.Intro, StoryManager.currentScene);
+            TestGame.Frames(5);
+        }
+
+        [Fact]
         public void NextPhaseFadesIntoTheSceneThatFollowsInTheStory()
         {
             NextPhaseFrom(StoryManager.Scene.Intro);

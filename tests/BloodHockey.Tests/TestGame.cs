@@ -12,15 +12,32 @@ namespace BloodHockey.Tests
     static class TestGame
     {
         static Game1 game;
+        /// <summary>Where the game stood after its first frames, before any test changed it.</summary>
+        public static Game1.ControlState startControlState;
+        public static MenuManager.MenuState startMenuState;
 
         public static Game1 Started()
         {
             if (game == null)
             {
                 game = new Game1();
-                game.RunOneFrame();
+                for (int i = 0; i < 30; i++)
+                    game.RunOneFrame();
+                startControlState = Game1.controlState;
+                startMenuState = MenuManager.menuState;
             }
             return game;
+        }
+
+        /// <summary>
+        /// An exhibition match as the menus start it, the keyboard and mouse playing for home.
+        /// </summary>
+        public static void Match()
+        {
+            Started();
+            MenuManager.MouseChoice = MenuManager.TeamChoice.Home;
+            MenuManager.startExhibitionGame();
+            Frames(2);
         }
 
         public static void Frames(int count)

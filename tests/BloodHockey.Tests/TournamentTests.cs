@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace BloodHockey.Tests
@@ -9,9 +8,8 @@ namespace BloodHockey.Tests
         [Fact]
         public void WinnersAdvanceRoundByRoundUntilOneTeamIsLeft()
         {
-            TeamManager.teamList.Clear();
-            for (int i = 0; i < 8; i++)
-                TeamManager.teamList.Add(new Team(null, null, null, null, null, null, "T" + i, new Rectangle(0, 0, 10, 10), Color.Blue, i));
+            // The teams of the running game.
+            TestGame.Started();
 
             TournamentManager.generateNewTournament(3);
             List<List<int>> rounds = TournamentManager.rounds;
