@@ -18,8 +18,8 @@ public class PlaceholderContent : Task
     {
         foreach (string line in File.ReadAllLines(ListFile))
         {
-            // "name" is a sound; "name width height [clear] [xnb]" is a texture, opaque white unless
-            // clear, written as PNG unless xnb.
+            // "name" is a sound; "name width height [clear|corner] [xnb]" is a texture, opaque white
+            // unless clear (or corner, below), written as PNG unless xnb.
             string[] f = line.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (f.Length == 0 || f[0].StartsWith("#"))
                 continue;
@@ -36,7 +36,7 @@ public class PlaceholderContent : Task
             if (Array.IndexOf(f, "xnb") > 0)
                 File.WriteAllBytes(path + ".xnb", Xnb("Texture2DReader", Texture(width, height, value)));
             else
-                File.WriteAllBytes(path + ".png", Png(width, height, value));
+                File.WriteAllBytes(path + ".png", Png(width, height, value, Array.IndexOf(f, "corner") > 0));
         }
         Directory.CreateDirectory(Path.Combine(OutputDir, "Effects"));
         File.WriteAllBytes(Path.Combine(OutputDir, "Effects", "lightingEffect.xnb"), Xnb("EffectReader", LightingEffect()));
@@ -105,15 +105,20 @@ public class PlaceholderContent : Task
         return m.ToArray();
     }
 
-    // RGBA PNG of one colour: every channel is value (255 opaque white, 0 transparent).
-    static byte[] Png(int width, int height, byte value)
+    // RGBA PNG of one colour: every channel is value (255 opaque white, 0 transparent). A corner
+    // is clear inside the quarter circle round its bottom right corner (radius one pixel short of
+    // the width): the rounded boards of a rink's top left corner, full width along both edges.
+    static byte[] Png(int width, int height, byte value, bool corner)
     {
         // Rows of RGBA bytes, each after a filter byte 0, compressed as a zlib stream (header,
         // deflate data, Adler-32 of the rows).
         int stride = width * 4 + 1;
         byte[] raw = new byte[stride * height];
         for (int i = 0; i < raw.Length; i++)
-            raw[i] = i % stride == 0 ? (byte)0 : value;
+        {
+            float x = (i % stride - 1) / 4 + 0.5f - width, y = i / stride + 0.5f - height;
+            raw[i] = i % stride == 0 || (corner && x * x + y * y < (width - 1) * (width - 1)) ? (byte)0 : value;
+        }
         uint a = 1, b = 0;
         foreach (byte x in raw)
         {
