@@ -30,11 +30,13 @@ namespace BloodHockey.Tests
         }
 
         /// <summary>
-        /// An exhibition match as the menus start it, the keyboard and mouse playing for home.
+        /// A new exhibition match as the menus start it, the keyboard and mouse playing for home;
+        /// a match still running is quit first, as the pause menu quits it.
         /// </summary>
         public static void Match()
         {
             Started();
+            OptionsMenu.quitToMainMenu();
             MenuManager.MouseChoice = MenuManager.TeamChoice.Home;
             MenuManager.startExhibitionGame();
             Frames(2);
