@@ -106,7 +106,11 @@ namespace BloodHockey
                     loadPaperworkFacility();
                     break;
                 case Scene.HoldingCell:
+                    // LoadLocation resets the cell's flags, but the charge read at the trial
+                    // comes from how the facility's supervisor fared.
+                    bool murdered = HoldingCell.supervisorMurdered;
                     HoldingCell.LoadLocation();
+                    HoldingCell.supervisorMurdered = murdered;
                     // Phase 1 of the cell zooms out from here to the resolution's zoom.
                     Camera.Zoom = 2f * Camera.ResolutionZoom;
                     Camera.position = new Vector2(684f, 384f) - Camera.ScreenCenter;
@@ -150,6 +154,8 @@ namespace BloodHockey
 
             playerSprite.Clear();
             NPCs.Clear();
+            // A new supervisor, so no murder from an earlier run is carried to the trial.
+            HoldingCell.supervisorMurdered = false;
             // loadLocation clears the goons, so they are made after it.
             PaperworkFacility.loadLocation();
 
@@ -553,6 +559,10 @@ namespace BloodHockey
             OptionsMenu.subMenu = OptionsMenu.SubMenu.main;
             OptionsMenu.currentSlot = 0;
             OptionsMenu.saveOptionData();
+            // The cell and the office read pad one themselves: the press that resumed must not
+            // also close their bubble.
+            HoldingCell.padState = padState;
+            Office.padState = padState;
             foreach (SoundEffectInstance track in storyTracks().Concat(new[] { introTrack }))
                 if (track != null && track.State == SoundState.Paused) track.Resume();
             Game1.pause.Play(0.4f * MenuManager.sfxVolume, 0, 0);
