@@ -18,7 +18,10 @@ namespace BloodHockey.Tests
         public void AnExhibitionMatchPutsThePuckBothGoaliesAndBothTeamsOnTheIce()
         {
             TestGame.Match();
-            TestGame.Frames(120);
+            // Warm-up, then everyone skates to the face-off.
+            for (int i = 0; i < 3000 && GameManager.currentGameState != GameManager.gameState.playingFaceOff && GameManager.currentGameState != GameManager.gameState.playingNormal; i++)
+                TestGame.Frames(1);
+            Assert.NotEqual(GameManager.gameState.warmUp, GameManager.currentGameState);
 
             Assert.Equal(Game1.ControlState.PlayingGame, Game1.controlState);
             Player keyboard = Assert.Single(GameManager.playerList);
