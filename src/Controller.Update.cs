@@ -82,6 +82,9 @@ namespace BloodHockey
                             // The inputs' screen opens with "continue" marked.
                             if (MenuManager.menuState == MenuManager.MenuState.ExhibitionMenu2 || MenuManager.menuState == MenuManager.MenuState.Exhib2_Challenge)
                                 MenuManager.currentSlot = 7;
+                            // A challenge's setup opens on its first row (toggleSelection keeps the challenge's row).
+                            else if (state == MenuManager.MenuState.ChallengeModeMenu)
+                                MenuManager.currentSlot = 0;
                         }
                         else if (menuHit(BACK) || clicked(false))
                         {
@@ -133,6 +136,10 @@ namespace BloodHockey
                         }
                         else if (back)
                             goTo(MenuManager.MenuState.Exhib1_Challenge, 0);
+                        // A match needs a human on one side (the match reads playerList[0]).
+                        else if ((click || menuHit(CONFIRM)) && MenuManager.MouseChoice == MenuManager.TeamChoice.Neutral && MenuManager.Pad1Choice == MenuManager.TeamChoice.Neutral
+                            && MenuManager.Pad2Choice == MenuManager.TeamChoice.Neutral && MenuManager.Pad3Choice == MenuManager.TeamChoice.Neutral && MenuManager.Pad4Choice == MenuManager.TeamChoice.Neutral)
+                            Game1.computerError.Play(0.3f * MenuManager.sfxVolume, 0, 0);
                         else if (click || menuHit(CONFIRM))
                             openLineUp(state == MenuManager.MenuState.ExhibitionMenu2 ? MenuManager.MenuState.ExhibitionMenu3 : MenuManager.MenuState.Exhib3_Challenge);
                     }

@@ -198,13 +198,14 @@ namespace BloodHockey
             }
 
             // Escape or B uses MenuManager.enteredCheatOptionsFromTournament, but the back row
-            // uses enteredViaTournament instead. These two flags are separate.
+            // uses enteredViaTournament instead; both exits clear both flags.
             if (input.IsKeyDown(Keys.Escape) && oldInput.IsKeyUp(Keys.Escape) ||
                 padState.Buttons.B == ButtonState.Pressed && oldPadState.Buttons.B == ButtonState.Released)
             {
                 if (MenuManager.enteredCheatOptionsFromTournament)
                 {
                     MenuManager.enteredCheatOptionsFromTournament = false;
+                    enteredViaTournament = false;
                     Game1.MenuSelect.Play(0.3f * MenuManager.sfxVolume, 0, 0);
                     MenuManager.menuState = MenuManager.MenuState.TournamentSetup;
                 }
@@ -437,6 +438,7 @@ namespace BloodHockey
                     if (enteredViaTournament)
                     {
                         enteredViaTournament = false;
+                        MenuManager.enteredCheatOptionsFromTournament = false;
                         MenuManager.menuState = MenuManager.MenuState.TournamentSetup;
                     }
                     else
