@@ -29,6 +29,33 @@ namespace BloodHockey.Tests
         }
 
         [Fact]
+        public void TheStoryRunsFromTheFacilityThroughTheTutorialToTheOffice()
+        {
+            TestGame.Started();
+            Game1.controlState = Game1.ControlState.StoryMode;
+            StoryManager.ChangeScene(StoryManager.Scene.PaperworkFacility);
+            TestGame.Frames(120);
+            StoryManager.ChangeScene(StoryManager.Scene.HoldingCell);
+            TestGame.Frames(120);
+
+            StoryManager.triggerTutorialMode();
+            TestGame.Frames(120);
+            Assert.Equal(GameManager.gameState.tutorialMode, GameManager.currentGameState);
+
+            Tutorial.endTutorialMode();
+            TestGame.Frames(120);
+            Assert.Equal(StoryManager.Scene.Shower, StoryManager.currentScene);
+            StoryManager.nextPhase();
+            TestGame.Frames(200);
+            Assert.Equal(StoryManager.Scene.Office, StoryManager.currentScene);
+
+            StoryManager.triggerGameOver();
+            TestGame.Frames(60);
+            StoryManager.quitStoryMode();
+            TestGame.Frames(2);
+        }
+
+        [Fact]
         public void NextPhaseFadesIntoTheSceneThatFollowsInTheStory()
         {
             NextPhaseFrom(StoryManager.Scene.Intro);
