@@ -178,9 +178,9 @@ namespace BloodHockey
 
                         // Goalie percentage is 100 minus the goals conceded as a percentage of
                         // that goalie's saves. For example, 2 goals against with 8 saves gives 100
-                        // - 25 = 75.
-                        StatsManager.homeGoaliePerc = (int)(100 - ((float)GameManager.awayGoals / (float)StatsManager.homeGoalieSaves * 100));
-                        StatsManager.awayGoaliePerc = (int)(100 - ((float)GameManager.homeGoals / (float)StatsManager.awayGoalieSaves * 100));
+                        // - 25 = 75. With zero saves the result is 0, as for shots.
+                        StatsManager.homeGoaliePerc = StatsManager.homeGoalieSaves > 0 ? (int)(100 - ((float)GameManager.awayGoals / (float)StatsManager.homeGoalieSaves * 100)) : 0;
+                        StatsManager.awayGoaliePerc = StatsManager.awayGoalieSaves > 0 ? (int)(100 - ((float)GameManager.homeGoals / (float)StatsManager.awayGoalieSaves * 100)) : 0;
 
                         Game1.scoreAppear.Play(sfxVolume * 0.3f, -0.5f, 0);
 

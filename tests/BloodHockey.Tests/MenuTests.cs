@@ -37,5 +37,26 @@ namespace BloodHockey.Tests
             TestGame.Frames(1);
             Assert.True(GreenPixels() > 50, "no entry of the main menu is marked");
         }
+
+        [Fact]
+        public void TheRecapWorksOutShotAndSavePercentagesAndZeroSavesGiveZero()
+        {
+            TestGame.Started();
+            Game1.controlState = Game1.ControlState.Menu;
+            MenuManager.menuState = MenuManager.MenuState.exhibitionRecap;
+            MenuManager.scorePhase = -1;
+            MenuManager.scoreDelayTimer = 100;
+            GameManager.homeGoals = 3;
+            GameManager.awayGoals = 2;
+            StatsManager.homeShots = 12;
+            StatsManager.homeGoalieSaves = 8;
+            StatsManager.awayGoalieSaves = 0;
+            TestGame.Frames(1);
+
+            Assert.Equal(25, StatsManager.homeShotPerc);
+            Assert.Equal(75, StatsManager.homeGoaliePerc);
+            Assert.Equal(0, StatsManager.awayGoaliePerc);
+            MenuManager.menuState = MenuManager.MenuState.MainMenu;
+        }
     }
 }
