@@ -118,6 +118,13 @@ namespace BloodHockey
                 if (round.Count == 1)
                 {
                     TournamentRunning = false;
+                    // The end screen fades out the music of its outcome: victory for the champion, doom for the rest.
+                    if (round[0] == playerTeam) MusicManager.triggerVictoryMusic();
+                    else
+                    {
+                        MusicManager.doom.Volume = MathHelper.Clamp(MusicManager.globalVolume * MusicManager.optionsMusicVolume, 0f, 1f);
+                        MusicManager.doom.Play();
+                    }
                     WinLoss.triggerEndOfGameScreen(round[0] == playerTeam, playerTeam);
                 }
                 else if (round.Contains(playerTeam))
