@@ -540,6 +540,14 @@ namespace BloodHockey
         /// </summary>
         static void endMatch()
         {
+            // The story's match: won, the Finnish crowd riots; lost, the story is over.
+            if (MenuManager.storyModeMode)
+            {
+                MenuManager.storyModeMode = false;
+                if (StoryManager.MatchWon) Riot.loadEvent();
+                else StoryManager.triggerGameOver();
+                return;
+            }
             if (GameManager.playerList.Count > 0)
                 GameManager.CleanUpGame();
             Camera.ResolutionZoom = ViewManager.currentResolution.menuZoom;

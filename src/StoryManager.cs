@@ -455,6 +455,7 @@ namespace BloodHockey
         public static void triggerMatchTwo()
         {
             MatchWon = false;
+            MenuManager.storyModeMode = true;
             stopStoryMusic();
 
             MenuManager.awayTeam = 0;
@@ -503,6 +504,7 @@ namespace BloodHockey
             GameManager.timeScale = 1f;
             GameManager.currentGameState = GameManager.gameState.NotInAGame;
             MenuManager.storyModeSelected = false;
+            MenuManager.storyModeMode = false;
             MenuManager.faderIntoStoryMode = 1f;
             MenuManager.introTrackFader = 0f;
             MenuManager.menuState = MenuManager.MenuState.MainMenu;

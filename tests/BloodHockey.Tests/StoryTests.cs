@@ -1,3 +1,4 @@
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 namespace BloodHockey.Tests
@@ -51,6 +52,37 @@ namespace BloodHockey.Tests
 
             StoryManager.triggerGameOver();
             TestGame.Frames(60);
+            StoryManager.quitStoryMode();
+            TestGame.Frames(2);
+        }
+
+        [Fact]
+        public void TheStorysMatchWonStartsTheRiotAndTheHerosKnockOutEndsTheStory()
+        {
+            TestGame.Started();
+            OptionsMenu.quitToMainMenu();
+            StoryManager.triggerMatchTwo();
+            for (int i = 0; i < 900 && GameManager.currentGameState != GameManager.gameState.warmUp; i++)
+                TestGame.Frames(1);
+            Assert.Equal(GameManager.gameState.warmUp, GameManager.currentGameState);
+
+            GameManager.homeGoals = 2;
+            GameManager.triggerEndOfGame();
+            GameManager.endOfGameTimer = 4;
+            Controller.input = new KeyboardState(Keys.Enter);
+            Controller.oldInput = new KeyboardState();
+            Controller.handleInput();
+            Assert.Equal(GameManager.gameState.Riot, GameManager.currentGameState);
+
+            // The crowd shakes, jumps onto the ice and a teammate speaks.
+            TestGame.Frames(800);
+            Assert.Equal(Riot.riotRules.dialogue, Riot.phase);
+            Riot.phase = Riot.riotRules.fight;
+            TestGame.Frames(60);
+            GameManager.hockeyPlayerList[0].riotHealth = 0;
+            for (int i = 0; i < 1200 && Game1.controlState != Game1.ControlState.StoryMode; i++)
+                TestGame.Frames(1);
+            Assert.Equal(StoryManager.Scene.GameOver, StoryManager.currentScene);
             StoryManager.quitStoryMode();
             TestGame.Frames(2);
         }
