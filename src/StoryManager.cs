@@ -499,6 +499,18 @@ namespace BloodHockey
             stopStoryMusic();
             if (GameOver.gameOverMusic != null) GameOver.gameOverMusic.Stop();
 
+            // After a riot: the rioters go, the opposing team (taken off the list, still drawn)
+            // comes back to indices 6..9, and the rink gets its wall and its crowd back.
+            if (Rink.standsTopWall.Texture == Game1.standsTopWallRiot)
+            {
+                Riot.clearRioters();
+                GameManager.hockeyPlayerList.InsertRange(6, GameManager.hockeyPlayerDrawList.Where(h => h.team == HockeyMan.Team.away && !(h is Goalie)).OrderBy(h => h.playerIndex));
+                Rink.standsTopWall.Texture = Game1.standsTopWall;
+                Rink.standsTopWall.worldLocation = new Vector2(0, -656);
+                Rink.topWall2.Position = ConvertUnits.ToSimUnits(new Vector2(1124, -25));
+                SpectatorManager.populateSpectators(90);
+            }
+
             paused = false;
             fadingOut = false;
             GameManager.timeScale = 1f;

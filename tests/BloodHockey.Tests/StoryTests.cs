@@ -84,7 +84,14 @@ namespace BloodHockey.Tests
                 TestGame.Frames(1);
             Assert.Equal(StoryManager.Scene.GameOver, StoryManager.currentScene);
             StoryManager.quitStoryMode();
-            TestGame.Frames(2);
+
+            // The next match has its own roster back: no rioters, the opposing skaters at 6..9.
+            TestGame.Match();
+            Assert.DoesNotContain(GameManager.hockeyPlayerList, h => h.riotMode);
+            for (int i = 6; i < 10; i++)
+                Assert.Equal(HockeyMan.Team.away, GameManager.hockeyPlayerList[i].team);
+            Assert.NotEmpty(SpectatorManager.spectators);
+            OptionsMenu.quitToMainMenu();
         }
 
         [Fact]
