@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using FarseerPhysics;
@@ -137,8 +138,7 @@ namespace BloodHockey
                         else if (back)
                             goTo(MenuManager.MenuState.Exhib1_Challenge, 0);
                         // A match needs a human on one side (the match reads playerList[0]).
-                        else if ((click || menuHit(CONFIRM)) && MenuManager.MouseChoice == MenuManager.TeamChoice.Neutral && MenuManager.Pad1Choice == MenuManager.TeamChoice.Neutral
-                            && MenuManager.Pad2Choice == MenuManager.TeamChoice.Neutral && MenuManager.Pad3Choice == MenuManager.TeamChoice.Neutral && MenuManager.Pad4Choice == MenuManager.TeamChoice.Neutral)
+                        else if ((click || menuHit(CONFIRM)) && Enumerable.Range(0, 5).All(d => choice(d) == MenuManager.TeamChoice.Neutral))
                             Game1.computerError.Play(0.3f * MenuManager.sfxVolume, 0, 0);
                         else if (click || menuHit(CONFIRM))
                             openLineUp(state == MenuManager.MenuState.ExhibitionMenu2 ? MenuManager.MenuState.ExhibitionMenu3 : MenuManager.MenuState.Exhib3_Challenge);
@@ -319,7 +319,6 @@ namespace BloodHockey
             if (tournament)
             {
                 TournamentManager.TournamentRunning = true;
-                TournamentManager.matchInProgress = false;
                 TournamentManager.playRound(new TournamentResult(MenuManager.homeTeam, MenuManager.awayTeam, homeGoals, awayGoals));
                 MenuManager.menuState = MenuManager.MenuState.TournamentBracket;
             }

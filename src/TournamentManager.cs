@@ -31,13 +31,6 @@ namespace BloodHockey
         public static List<List<int>> rounds = new List<List<int>>();
         public static List<List<TournamentResult>> results = new List<List<TournamentResult>>();
 
-        /// <summary>
-        /// Set when the player's match starts. Leaving the recap (Controller) records the result
-        /// and clears it, since its reset zeroes the goals; if it is still set when the bracket
-        /// shows again, Update records the score GameManager holds.
-        /// </summary>
-        public static bool matchInProgress = false;
-
         static KeyboardState input, oldInput;
         static GamePadState pad, oldPad;
 
@@ -63,7 +56,6 @@ namespace BloodHockey
             rounds.Add(bracket);
             results.Add(new List<TournamentResult>());
             TournamentRunning = true;
-            matchInProgress = false;
             // The press that opened the bracket must not also start the first match.
             MenuManager.delayInputTimer = 0;
         }
@@ -101,12 +93,6 @@ namespace BloodHockey
             input = Keyboard.GetState();
             pad = GamePad.GetState(PlayerIndex.One);
 
-            if (matchInProgress)
-            {
-                matchInProgress = false;
-                playRound(new TournamentResult(MenuManager.homeTeam, MenuManager.awayTeam, GameManager.homeGoals, GameManager.awayGoals));
-                MenuManager.delayInputTimer = 0;
-            }
             if (MenuManager.delayInputTimer < 0.25f)
                 return;
 
@@ -161,7 +147,6 @@ namespace BloodHockey
             MenuManager.scanForLineUpRandomization();
             MenuManager.setPlayerSpriteIconSizes();
 
-            matchInProgress = true;
             // The same start as the exhibition's third screen.
             if (OptionsMenu.displayControlsBeforeGame)
             {

@@ -37,7 +37,7 @@ namespace BloodHockey
         /// </summary>
         public static class riotRules
         {
-            public const int greeting = 0, defeated = 1, dialogue = 2, fight = 10, resurfacer = 20;
+            public const int greeting = 0, defeated = 1, dialogue = 2, fight = 10;
         }
 
         //this controls changes to how the scene looks in phase 0

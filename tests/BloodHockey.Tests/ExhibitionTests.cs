@@ -76,7 +76,8 @@ namespace BloodHockey.Tests
             victim.body.Position = checker.body.Position + new Vector2(checker.checkRange * 0.5f, 0);
             checker.detectCheckCollisions();
 
-            Assert.Equal(HockeyMan.CharacterState.fallen, victim.state);
+            // Whether he falls or is only stunned is a roll weighted by the two sizes.
+            Assert.Contains(victim.state, new[] { HockeyMan.CharacterState.fallen, HockeyMan.CharacterState.stunned });
         }
     }
 }
