@@ -778,7 +778,7 @@ namespace BloodHockey
             switch (subMenu)
             {
                 case SubMenu.main:
-                    // From the main list, back returns to the title menu with its cursor on row 4
+                    // From the main list, back returns to the title menu with its cursor on row 5
                     // when no game is running. During a game it unpauses instead. Either way the
                     // options are saved.
                     if (GameManager.currentGameState == GameManager.gameState.NotInAGame)

@@ -244,7 +244,6 @@ namespace FarseerPhysics.DebugView
         public Color TextColor = Color.White;
 
         private World world;
-        private DebugViewFlags flags = DebugViewFlags.Shape;
         private GraphicsDevice device;
         private BasicEffect effect;
 
@@ -255,7 +254,6 @@ namespace FarseerPhysics.DebugView
 
         public void AppendFlags(DebugViewFlags flags)
         {
-            this.flags |= flags;
         }
 
         public void LoadContent(GraphicsDevice device, ContentManager content)
