@@ -175,16 +175,14 @@ namespace BloodHockey {
                      (pad.IsButtonDown(Buttons.X) && oldPad.IsButtonUp(Buttons.X)) ||
                      (pad.IsButtonDown(Buttons.Y) && oldPad.IsButtonUp(Buttons.Y))) {
                 Game1.MenuSelect.Play(0.3f * MenuManager.sfxVolume, 0, 0);
-                StoryManager.quitStoryMode();
-                Game1.resetIntroLayerSprites();
+                OptionsMenu.quitToMainMenu();
             }
             // A fresh Escape press is ignored. Any other key quits, and it need not be a fresh
-            // press: GetPressedKeys also reports keys held since before the screen opened. This
-            // path does not call resetIntroLayerSprites, unlike the gamepad path.
+            // press: GetPressedKeys also reports keys held since before the screen opened.
             if (input.IsKeyDown(Keys.Escape) && oldInput.IsKeyUp(Keys.Escape)) {} else {
                 if (input.GetPressedKeys().Length > 0) {
                     Game1.MenuSelect.Play(0.3f*MenuManager.sfxVolume, 0, 0);
-                    StoryManager.quitStoryMode();
+                    OptionsMenu.quitToMainMenu();
                 } 
             }
     

@@ -668,8 +668,7 @@ namespace BloodHockey
                                     // Options are saved on both presses.
                                     if (quitConfirm) 
                                     {
-                                        if (Game1.controlState == Game1.ControlState.StoryMode) StoryManager.quitStoryMode();
-                                        else quitToMainMenu();
+                                        quitToMainMenu();
                                         
                                     }
                                     else
