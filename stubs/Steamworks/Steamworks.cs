@@ -67,11 +67,8 @@ namespace Steamworks
 
     public struct CGameID
     {
-        public ulong m_GameID;
-
         public CGameID(uint appId)
         {
-            m_GameID = appId;
         }
     }
 
