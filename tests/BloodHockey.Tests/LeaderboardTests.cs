@@ -1,25 +1,34 @@
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 namespace BloodHockey.Tests
 {
-    // Through the Steamworks stand-in, in the shared running game (needs a display: Xvfb in CI).
+    // A match played through the menus in the shared running game (needs a display: Xvfb in CI).
+    // The Steamworks stand-in is not under test: the test reads what the game's screen reads.
     public class LeaderboardTests
     {
         [Fact]
-        public void AWonMatchIsUploadedAndTheLeaderboardMenuShowsIt()
+        public void AWonMatchShowsOnTheMostWinsLeaderboard()
         {
-            TestGame.Match();
-            GameManager.homeGoals = 5;
-            GameManager.awayGoals = 1;
+            TestGame.MainMenu();
             int wins = SteamStats.Wins;
+            TestGame.StartExhibition();
+            TestGame.SkipWarmUp();
+            TestGame.EndMatch(2, 0);
+            TestGame.ThroughRecap();
+            Assert.Equal(MenuManager.MenuState.MainMenu, MenuManager.menuState);
 
-            GameManager.CleanUpGame();
-            Leaderboards.loadLeaderboardMenu();
+            TestGame.Choose(4);                 // "Leaderboards"
+            Assert.Equal(MenuManager.MenuState.leaderboards, MenuManager.menuState);
+            for (int i = 0; i < 4 && MenuManager.currentLeaderboard != 0; i++)
+                TestGame.Press(Keys.Right);
             TestGame.Frames(2);
 
-            Assert.Equal(wins + 1, SteamStats.Wins);
+            // The "most wins" board, global column: the player, first, with one win more.
+            Assert.Equal(0, MenuManager.currentLeaderboard);
             Assert.Equal(1, Leaderboards.entriesGlobal10[0].m_nGlobalRank);
-            Assert.Equal(SteamStats.Wins, Leaderboards.entriesGlobal10[0].m_nScore);
+            Assert.Equal(wins + 1, Leaderboards.entriesGlobal10[0].m_nScore);
+            TestGame.Press(Keys.Escape);
         }
     }
 }

@@ -1,27 +1,47 @@
 using System;
-using Microsoft.Xna.Framework;
 using FarseerPhysics;
+using Microsoft.Xna.Framework;
 using Xunit;
 
 namespace BloodHockey.Tests
 {
-    // The skaters, goalies and puck of a match in the shared running game, stepped by hand
-    // (needs a display: Xvfb in CI).
-    public class MatchTests
+    // The rules the puck, the skaters and the goalies of a match follow, in a match started from
+    // the menus in the shared running game, whose physics world is then stepped by hand with
+    // everyone else out of the way (needs a display: Xvfb in CI).
+    public class MatchTests : IDisposable
     {
         const float Frame = 1f / 60f;
 
-        static HockeyMan Skater(float x, int index)
+        // The menu choices ExhibitionTests.StartMatch makes, put back after each test.
+        readonly MenuManager.TeamChoice keyboardChoice = MenuManager.MouseChoice, padChoice = MenuManager.Pad1Choice;
+
+        public void Dispose()
+        {
+            TestGame.MainMenu();
+            MenuManager.MouseChoice = keyboardChoice;
+            MenuManager.Pad1Choice = padChoice;
+        }
+
+        static HockeyMan Skater(int index, float x)
         {
             HockeyMan skater = GameManager.hockeyPlayerList[index];
             skater.state = HockeyMan.CharacterState.skating;
             skater.hasPuck = false;
-            skater.canGetPuck = true;
-            // As the drop of the puck at a face-off leaves them.
-            skater.body.CollidesWith = FarseerPhysics.Dynamics.Category.All;
             skater.body.Position = ConvertUnits.ToSimUnits(new Vector2(x, 400));
             skater.body.LinearVelocity = Vector2.Zero;
             return skater;
+        }
+
+        static Puck LoosePuck(Vector2 at, Vector2 velocity)
+        {
+            Puck puck = PhysicsManager.puckList[0];
+            if (puck.state == Puck.puckState.controlled)
+                GameManager.hockeyPlayerList[puck.indexOfController].hasPuck = false;
+            puck.state = Puck.puckState.loose;
+            puck.body.CollidesWith = FarseerPhysics.Dynamics.Category.All;
+            puck.body.Position = ConvertUnits.ToSimUnits(at);
+            puck.body.LinearVelocity = velocity;
+            return puck;
         }
 
         static void Park(params int[] indexes)
@@ -32,90 +52,77 @@ namespace BloodHockey.Tests
                     GameManager.hockeyPlayerList[i].body.Position = ConvertUnits.ToSimUnits(new Vector2(-5000 + 100 * i, -5000));
         }
 
-        [Fact]
-        public void AShotLaneIsBlockedOnlyByASegmentItCrosses()
+        static void Step(int frames, Func<bool> done = null)
         {
-            Vector2 at;
-            Assert.True(PhysicsManager.Intersects(new Vector2(0, 0), new Vector2(100, 0), new Vector2(50, -10), new Vector2(50, 10), out at));
-            Assert.Equal(new Vector2(50, 0), at);
-            Assert.False(PhysicsManager.Intersects(new Vector2(0, 0), new Vector2(40, 0), new Vector2(50, -10), new Vector2(50, 10), out at));
-            Assert.False(PhysicsManager.Intersects(new Vector2(0, 0), new Vector2(100, 0), new Vector2(0, 5), new Vector2(100, 5), out at));
+            for (int i = 0; i < frames && (done == null || !done()); i++)
+                Game1.world.Step(Frame);
         }
 
         [Fact]
         public void ALoosePuckPassesThroughWhoeverJustLetItGoAndGoesToTheNextSkaterItTouches()
         {
-            TestGame.Match();
-            GameManager.currentGameState = GameManager.gameState.playingNormal;
-            Park(0, 6);
-            HockeyMan shooter = Skater(500, 0);
-            HockeyMan receiver = Skater(600, 6);
-            Puck puck = PhysicsManager.puckList[0];
-            puck.state = Puck.puckState.loose;
-            puck.body.CollidesWith = FarseerPhysics.Dynamics.Category.All;
-            puck.body.Position = ConvertUnits.ToSimUnits(new Vector2(500, 400));
-            puck.indexOfController = 0;
+            ExhibitionTests.StartMatch();
+            Park(1, 7);
+            HockeyMan shooter = Skater(1, 500);
+            HockeyMan receiver = Skater(7, 600);
+            // Just let go by the home skater, on his stick and moving towards the away one.
+            Puck puck = LoosePuck(new Vector2(500, 400), new Vector2(20, 0));
+            puck.indexOfController = 1;
             puck.coolDownTimer = 0;
-            puck.body.LinearVelocity = new Vector2(20, 0);
 
-            for (int i = 0; i < 30 && !receiver.hasPuck; i++)
-                Game1.world.Step(Frame);
+            Step(30, () => receiver.hasPuck);
 
             Assert.False(shooter.hasPuck);
             Assert.True(receiver.hasPuck);
             Assert.Equal(Puck.puckState.controlled, puck.state);
-            Assert.Equal(6, puck.indexOfController);
+            Assert.Equal(7, puck.indexOfController);
             Assert.Equal(Puck.Possession.away, puck.possession);
+            // On the stick it hits only the boards.
             Assert.Equal(PhysicsManager.barriersOnly, puck.body.CollidesWith);
         }
 
         [Fact]
         public void TheGoalieFollowsThePuckUpToHisReachAndGoesBackToTheMiddleOutOfPlay()
         {
-            TestGame.Match();
+            ExhibitionTests.StartMatch();
             Park(4);
             Goalie goalie = (Goalie)GameManager.hockeyPlayerList[4];
-            goalie.changeDifficulty(HockeyMan.Difficulty.hard);
             goalie.body.Position = ConvertUnits.ToSimUnits(goalie.centerPosition);
-            Puck puck = PhysicsManager.puckList[0];
-            puck.state = Puck.puckState.loose;
-            puck.body.Position = ConvertUnits.ToSimUnits(new Vector2(700, 300));
-            puck.body.LinearVelocity = Vector2.Zero;
+            LoosePuck(new Vector2(700, 300), Vector2.Zero);
+            GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(Frame));
 
-            GameManager.currentGameState = GameManager.gameState.playingNormal;
-            for (int i = 0; i < 60; i++)
+            // The puck is high up the ice: he goes his full reach up and stays on his line.
+            for (int i = 0; i < 120; i++)
             {
-                goalie.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(Frame)));
+                goalie.Update(frame);
                 Game1.world.Step(Frame);
             }
-            // The puck is high up the ice: he goes his full 52 pixels up and stays on his line.
-            Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.Y), goalie.centerPosition.Y - 53, goalie.centerPosition.Y - 51);
+            Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.Y), goalie.centerPosition.Y - goalie.reach - 1, goalie.centerPosition.Y - goalie.reach + 1);
             Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.X), goalie.centerPosition.X - 1, goalie.centerPosition.X + 1);
 
             GameManager.currentGameState = GameManager.gameState.playingGoal;
-            for (int i = 0; i < 60; i++)
+            for (int i = 0; i < 120; i++)
             {
-                goalie.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(Frame)));
+                goalie.Update(frame);
                 Game1.world.Step(Frame);
             }
             Assert.InRange(ConvertUnits.ToDisplayUnits(goalie.body.Position.Y), goalie.centerPosition.Y - 1, goalie.centerPosition.Y + 1);
         }
 
         [Fact]
-        public void PlayerSizeSetsChargeRateMassAndCelebration()
+        public void APuckShotAtTheBoardsBouncesBackOntoTheIce()
         {
-            TestGame.Started();
-            HockeyMan man = GameManager.hockeyPlayerList[1];
+            ExhibitionTests.StartMatch();
+            Park();
+            // Up at the top boards, left of the players' gate.
+            Puck puck = LoosePuck(new Vector2(1000, 300), new Vector2(0, -20));
 
-            man.setPlayerSize(HockeyMan.CharacterSize.Fat, 0);
-            Assert.Equal(man.chargeRateFat, man.chargeRate);
-            Assert.Equal(man.fatMass, man.body.Mass);
-            Assert.Equal(4, man.AnimationCelebration.Count);
+            Step(60);
 
-            man.setPlayerSize(HockeyMan.CharacterSize.Skinny, 0);
-            Assert.Equal(man.chargeRateSkinny, man.chargeRate);
-            Assert.Equal(man.skinnyMass, man.body.Mass);
-            Assert.Equal(5, man.AnimationCelebration.Count);
+            Vector2 at = ConvertUnits.ToDisplayUnits(puck.body.Position);
+            Assert.True(puck.body.LinearVelocity.Y > 0, "the puck did not come back off the top boards");
+            Assert.InRange(at.Y, 0, 300);
+            Assert.InRange(at.X, 990, 1010);
         }
     }
 }

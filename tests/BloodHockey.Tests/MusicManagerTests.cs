@@ -1,46 +1,34 @@
 using System;
+using System.Threading;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
 namespace BloodHockey.Tests
 {
-    // Needs OpenAL, not a sound card: CI runs it with ALSOFT_DRIVERS=null.
+    // On the tracks the running game loaded (needs OpenAL, not a sound card: CI runs it with
+    // ALSOFT_DRIVERS=null), through the calls the match makes at a goal, a face-off and a fight.
     public class MusicManagerTests
     {
-        static SoundEffect Silence()
-        {
-            // Five seconds, so none ends by itself during a test.
-            return new SoundEffect(new byte[80000], 8000, AudioChannels.Mono);
-        }
-
-        static void Initialize()
-        {
-            Game1.TitleTrack = Silence();
-            Game1.Track1 = Silence();
-            Game1.Track2 = Silence();
-            Game1.Track3 = Silence();
-            Game1.Track4 = Silence();
-            Game1.goalTrack = Silence();
-            Game1.fightTrack = Silence();
-            Game1.intermissionTrack = Silence();
-            Game1.victoryTrack = Silence();
-            Game1.gameOverMusic = Silence();
-            MusicManager.initialize();
-            MusicManager.optionsMusicVolume = 1f;
-        }
-
         static void Update(double seconds)
         {
             MusicManager.Update(new GameTime(TimeSpan.Zero, TimeSpan.FromSeconds(seconds)));
         }
 
-        [Fact]
-        public void AfterTheLastTrackEndsTheFaceOffStartsTheTitleTrack()
+        static float Volume()
         {
-            Initialize();
+            return MathHelper.Clamp(MusicManager.globalVolume * MusicManager.optionsMusicVolume, 0, 1);
+        }
+
+        [Fact]
+        public void AtTheFaceOffAfterTheLastTrackHasEndedTheTitleTrackStarts()
+        {
+            TestGame.MainMenu();
             MusicManager.playNewTrack(4);
-            MusicManager.Track4.Stop();
+            // The loaded tracks are short: wait for this one to end by itself.
+            for (int i = 0; i < 200 && MusicManager.Track4.State != SoundState.Stopped; i++)
+                Thread.Sleep(10);
+            Assert.Equal(SoundState.Stopped, MusicManager.Track4.State);
 
             MusicManager.checkForNextTrack();
 
@@ -48,14 +36,14 @@ namespace BloodHockey.Tests
         }
 
         [Fact]
-        public void GoalMusicPausesTheTrackAndTheFaceOffResumesIt()
+        public void GoalMusicPausesTheMatchTrackAndTheFaceOffResumesIt()
         {
-            Initialize();
+            TestGame.MainMenu();
             MusicManager.playNewTrack(1);
             MusicManager.triggerGoalMusic();
             Assert.Equal(SoundState.Paused, MusicManager.Track1.State);
 
-            // A pause during the goal music does not bring the match track back.
+            // A pause of the match during the goal music does not bring the match track back.
             MusicManager.pauseAllMusic();
             MusicManager.unPauseAllMusic();
             Assert.Equal(SoundState.Paused, MusicManager.Track1.State);
@@ -66,28 +54,32 @@ namespace BloodHockey.Tests
         }
 
         [Fact]
-        public void FightMusicFadesOutAndTheMatchTrackFadesBackIn()
+        public void FightMusicComesInAtFullVolumeFadesOutAndTheMatchTrackFadesBackIn()
         {
-            Initialize();
+            TestGame.MainMenu();
             MusicManager.playNewTrack(2);
             Update(1);
-            Assert.Equal(0.5f * 0.5f, MusicManager.Track2.Volume, 3);
-            Update(1);
+            // A new track fades in at half a volume a second.
+            Assert.Equal(0.5f * Volume(), MusicManager.Track2.Volume, 3);
 
             MusicManager.triggerFightMusic();
             Assert.Equal(SoundState.Paused, MusicManager.Track2.State);
+            Assert.Equal(SoundState.Playing, MusicManager.fighting.State);
+            Update(0);
+            Assert.Equal(Volume(), MusicManager.fighting.Volume, 3);
+
+            // The fight's end, as GameManager fades it out and then stops it.
             MusicManager.fadeVolume = true;
             MusicManager.fadingIn = false;
             Update(2);
             Assert.Equal(0f, MusicManager.fighting.Volume, 3);
-
             MusicManager.stopFightMusic();
             MusicManager.fadingIn = true;
-            MusicManager.optionsMusicVolume = 2f;
             Update(1);
+
             Assert.Equal(SoundState.Stopped, MusicManager.fighting.State);
             Assert.Equal(SoundState.Playing, MusicManager.Track2.State);
-            Assert.Equal(0.5f, MusicManager.Track2.Volume, 3);
+            Assert.Equal(0.5f * Volume(), MusicManager.Track2.Volume, 3);
         }
     }
 }

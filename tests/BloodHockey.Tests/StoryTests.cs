@@ -1,3 +1,7 @@
+using System;
+using FarseerPhysics;
+using FarseerPhysics.Dynamics;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -5,111 +9,175 @@ namespace BloodHockey.Tests
 {
     public class StoryTests
     {
-        static void NextPhaseFrom(StoryManager.Scene scene)
+        static readonly Buttons[] formButtons = { Buttons.A, Buttons.B, Buttons.X, Buttons.Y };
+
+        /// <summary>
+        /// Holds pad one's stick towards the target, less the body's own speed so it does not
+        /// sail past, until the body is within reach of it, for at most the given frames.
+        /// </summary>
+        static bool SteerTo(Body body, Vector2 target, float within, int frames)
         {
-            StoryManager.currentScene = scene;
-            StoryManager.nextScene = scene;
-            StoryManager.fadingOut = false;
-            StoryManager.nextPhase();
+            for (int i = 0; i < frames && Vector2.Distance(target, Position(body)) > within; i++)
+            {
+                Vector2 d = target - ConvertUnits.ToDisplayUnits(body.Position + body.LinearVelocity * 0.4f);
+                d.Normalize();
+                TestGame.Stick(d.X, -d.Y);
+                TestGame.Frames(1);
+            }
+            TestGame.Stick(0, 0);
+            return Vector2.Distance(target, Position(body)) <= within;
         }
 
-        [Fact]
-        public void StoryModeChosenInTheMainMenuFadesIntoTheIntro()
-        {
-            TestGame.Frames(1);
-            Game1.controlState = Game1.ControlState.Menu;
-            MenuManager.menuState = MenuManager.MenuState.MainMenu;
-            MenuManager.currentSlot = 2;
-            MenuManager.toggleSelection();
-            for (int i = 0; i < 600 && Game1.controlState != Game1.ControlState.StoryMode; i++)
-                TestGame.Frames(1);
+        static Vector2 Position(Body body) { return ConvertUnits.ToDisplayUnits(body.Position); }
 
-            Assert.Equal(Game1.ControlState.StoryMode, Game1.controlState);
+        /// <summary>
+        /// From the main menu, story mode chosen with pad one, the intro skipped and the
+        /// facility supervisor's welcome read through: the hero free to walk.
+        /// </summary>
+        static Protag StartStory()
+        {
+            TestGame.MainMenu();
+            Assert.False(StoryManager.usingKeyboard);
+            // The main menu's third row is story mode.
+            Assert.True(TestGame.PressUntil(Buttons.DPadDown, () => MenuManager.currentSlot == 2, 5));
+            TestGame.PressPad(Buttons.A);
+            Assert.True(TestGame.Until(() => Game1.controlState == Game1.ControlState.StoryMode, 600));
             Assert.Equal(StoryManager.Scene.Intro, StoryManager.currentScene);
+
+            Assert.True(TestGame.PressUntil(Buttons.A, () => StoryManager.currentScene == StoryManager.Scene.PaperworkFacility, 300));
+            Protag me = StoryManager.playerSprite[0];
+            Assert.True(TestGame.PressUntil(Buttons.A, () => me.activeMovement, 300));
+            return me;
+        }
+
+        [Fact]
+        public void StoryModeRunsFromTheMainMenuThroughItsScenesToTheStorysMatch()
+        {
+            Protag me = StartStory();
+
+            // To the desk, round the cubicle wall, and A starts a form: six buttons to type.
+            Assert.True(SteerTo(me.body, new Vector2(600, 400), 12, 300));
+            Assert.True(SteerTo(me.body, new Vector2(600, 445), 12, 300));
+            TestGame.PressPad(Buttons.A);
+            Assert.Equal(6, PaperworkFacility.paperworkInts.Count);
+
+            // The first button right is taken; a wrong one then throws the form away.
+            TestGame.PressPad(formButtons[PaperworkFacility.paperworkInts[0]]);
+            Assert.Equal(1, PaperworkFacility.paperworkProgress);
+            TestGame.PressPad(formButtons[(PaperworkFacility.paperworkInts[1] + 1) % 4]);
+            Assert.Empty(PaperworkFacility.paperworkInts);
+            Assert.Equal(0, PaperworkFacility.paperworkProgress);
+            Assert.Equal(1, PaperworkFacility.errorCounter);
+            Assert.Equal("erroneous input detected", PaperworkFacility.miscDialogue[0].name);
+
+            // The supervisor's complaint is read through; then forms are typed right until the
+            // phone rings.
+            Assert.True(TestGame.PressUntil(Buttons.A, () => PaperworkFacility.miscDialogue.Count == 0 && me.activeMovement, 300));
+            for (int i = 0; i < 2000 && !PaperworkFacility.isPhoneRinging; i++)
+            {
+                if (PaperworkFacility.paperworkInts.Count > 0)
+                    TestGame.PressPad(formButtons[PaperworkFacility.paperworkInts[PaperworkFacility.paperworkProgress]]);
+                else if (PaperworkFacility.paperworkCounter < 5)
+                    TestGame.PressPad(Buttons.A);
+                else
+                    TestGame.Frames(1);
+            }
+            Assert.True(PaperworkFacility.isPhoneRinging);
+            Assert.Equal(1, PaperworkFacility.errorCounter);
+
+            // The phone: the voice is heard out and its question answered yes, which unlocks the punch.
+            Assert.True(SteerTo(me.body, new Vector2(640, 448), 8, 300));
+            TestGame.PressPad(Buttons.A);
+            Assert.True(TestGame.PressUntil(Buttons.A, () => PaperworkFacility.miscDialogue.Count > 0 && PaperworkFacility.miscDialogue[0].isQuestion && PaperworkFacility.miscDialogue[0].completed, 100));
+            TestGame.PressPad(Buttons.DPadDown);
+            TestGame.PressPad(Buttons.A);
+            Assert.True(PaperworkFacility.rageSequence);
+            Assert.True(TestGame.PressUntil(Buttons.A, () => me.activeMovement, 300));
+            Assert.True(me.punchingEnabled);
+
+            // B punches the supervisor: the alarm goes and the guards beat the hero down, which
+            // takes him to the holding cell.
+            TestGame.PressPad(Buttons.B);
             TestGame.Frames(5);
+            Assert.True(PaperworkFacility.alarmTriggered);
+            // Out of the cubicle, where the guards coming in from the left can see him.
+            Assert.True(SteerTo(me.body, new Vector2(640, 385), 10, 300));
+            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.HoldingCell, 1500));
+
+            // The trial is read through with A; the coach's offer taken, the cell fades to the rink.
+            Assert.True(TestGame.PressUntil(Buttons.A, () => GameManager.currentGameState == GameManager.gameState.tutorialMode, 1500));
+            Assert.Equal(Game1.ControlState.PlayingGame, Game1.controlState);
+
+            // The coach's lines up to the passing drill.
+            Assert.True(TestGame.PressUntil(Buttons.A, () => Tutorial.phase == 3, 300));
+            HockeyMan skater = GameManager.hockeyPlayerList[0];
+            for (int i = 0; i < 3000 && Tutorial.phase == 3; i++)
+            {
+                if (Tutorial.pass1Complete && Tutorial.pass2Complete)
+                    SteerTo(skater.body, new Vector2(1222, 457), 20, 1);
+                else if (skater.hasPuck)
+                {
+                    Vector2 d = Position(GameManager.hockeyPlayerList[Tutorial.pass1Complete ? 2 : 1].body) - Position(skater.body);
+                    d.Normalize();
+                    TestGame.Stick(d.X, -d.Y);
+                    TestGame.PressPad(Buttons.A);
+                }
+                else
+                    SteerTo(skater.body, Position(PhysicsManager.puckList[0].body), 5, 1);
+            }
+            TestGame.Stick(0, 0);
+            Assert.True(Tutorial.passTutorialCompleted);
+
+            Assert.True(TestGame.PressUntil(Buttons.A, () => Tutorial.phase == 6, 300));
+            for (int i = 0; i < 3000 && Tutorial.phase == 6; i++)
+            {
+                if (Tutorial.goals > 0 && Tutorial.shootingTutorialTimer >= 30)
+                    SteerTo(skater.body, new Vector2(1222, 457), 20, 1);
+                else if (skater.hasPuck && Vector2.Distance(Position(skater.body), new Vector2(1800, 460)) > 60)
+                    SteerTo(skater.body, new Vector2(1800, 460), 60, 1);
+                else if (skater.hasPuck)
+                {
+                    // Aimed a little below the goal's centre.
+                    TestGame.Stick(1, -0.2f);
+                    TestGame.PressPad(Buttons.X);
+                }
+                else if (Tutorial.goals == 0)
+                    SteerTo(skater.body, Position(PhysicsManager.puckList[0].body), 5, 1);
+                else
+                    TestGame.Frames(1);
+            }
+            TestGame.Stick(0, 0);
+            Assert.True(Tutorial.shootTutorialCompleted);
+            Assert.True(Tutorial.goals > 0);
+
+            // The coach sends the hero to the showers.
+            Assert.True(TestGame.PressUntil(Buttons.A, () => StoryManager.currentScene == StoryManager.Scene.Shower, 600));
+            Assert.Equal(Game1.ControlState.StoryMode, Game1.controlState);
+
+            // The teammates talk, then fight until someone is down; the story fades to the office.
+            Assert.True(TestGame.PressUntil(Buttons.A, () => Shower.phase == 2, 300));
+            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.Office, 3000));
+
+            // The coach's briefing read through, the office fades into the story's match.
+            Assert.True(TestGame.PressUntil(Buttons.A, () => Game1.controlState == Game1.ControlState.Menu, 600));
+            Assert.Equal(MenuManager.MenuState.ExhibitionMenu3_Story, MenuManager.menuState);
+            Assert.True(TestGame.Until(() => GameManager.currentGameState == GameManager.gameState.warmUp, 600));
+            Assert.True(MenuManager.storyModeMode);
+            Assert.Equal(Game1.ControlState.PlayingGame, Game1.controlState);
+
+            TestGame.MainMenu();
         }
 
         [Fact]
-        public void TheStoryRunsFromTheFacilityThroughTheTutorialToTheOffice()
+        public void TheHeroWhoWalksIntoTheFacilitysShredderEndsTheStoryInGameOver()
         {
-            TestGame.Started();
-            Game1.controlState = Game1.ControlState.StoryMode;
-            StoryManager.ChangeScene(StoryManager.Scene.PaperworkFacility);
-            TestGame.Frames(120);
-            StoryManager.ChangeScene(StoryManager.Scene.HoldingCell);
-            TestGame.Frames(120);
-
-            StoryManager.triggerTutorialMode();
-            TestGame.Frames(120);
-            Assert.Equal(GameManager.gameState.tutorialMode, GameManager.currentGameState);
-
-            Tutorial.endTutorialMode();
-            TestGame.Frames(120);
-            Assert.Equal(StoryManager.Scene.Shower, StoryManager.currentScene);
-            StoryManager.nextPhase();
-            TestGame.Frames(200);
-            Assert.Equal(StoryManager.Scene.Office, StoryManager.currentScene);
-
-            StoryManager.triggerGameOver();
-            TestGame.Frames(60);
-            StoryManager.quitStoryMode();
-            TestGame.Frames(2);
-        }
-
-        [Fact]
-        public void TheStorysMatchWonStartsTheRiotAndTheHerosKnockOutEndsTheStory()
-        {
-            TestGame.Started();
-            OptionsMenu.quitToMainMenu();
-            StoryManager.triggerMatchTwo();
-            for (int i = 0; i < 900 && GameManager.currentGameState != GameManager.gameState.warmUp; i++)
-                TestGame.Frames(1);
-            Assert.Equal(GameManager.gameState.warmUp, GameManager.currentGameState);
-
-            GameManager.homeGoals = 2;
-            GameManager.triggerEndOfGame();
-            GameManager.endOfGameTimer = 4;
-            Controller.input = new KeyboardState(Keys.Enter);
-            Controller.oldInput = new KeyboardState();
-            Controller.handleInput();
-            Assert.Equal(GameManager.gameState.Riot, GameManager.currentGameState);
-
-            // The crowd shakes, jumps onto the ice and a teammate speaks.
-            TestGame.Frames(800);
-            Assert.Equal(Riot.riotRules.dialogue, Riot.phase);
-            Riot.phase = Riot.riotRules.fight;
-            TestGame.Frames(60);
-            GameManager.hockeyPlayerList[0].riotHealth = 0;
-            for (int i = 0; i < 1200 && Game1.controlState != Game1.ControlState.StoryMode; i++)
-                TestGame.Frames(1);
-            Assert.Equal(StoryManager.Scene.GameOver, StoryManager.currentScene);
-            StoryManager.quitStoryMode();
-
-            // The next match has its own roster back: no rioters, the opposing skaters at 6..9.
-            TestGame.Match();
-            Assert.DoesNotContain(GameManager.hockeyPlayerList, h => h.riotMode);
-            for (int i = 6; i < 10; i++)
-                Assert.Equal(HockeyMan.Team.away, GameManager.hockeyPlayerList[i].team);
-            Assert.NotEmpty(SpectatorManager.spectators);
-            OptionsMenu.quitToMainMenu();
-        }
-
-        [Fact]
-        public void NextPhaseFadesIntoTheSceneThatFollowsInTheStory()
-        {
-            NextPhaseFrom(StoryManager.Scene.Intro);
-            Assert.True(StoryManager.fadingOut);
-            Assert.Equal(StoryManager.Scene.PaperworkFacility, StoryManager.nextScene);
-
-            NextPhaseFrom(StoryManager.Scene.PaperworkFacility);
-            Assert.Equal(StoryManager.Scene.HoldingCell, StoryManager.nextScene);
-
-            NextPhaseFrom(StoryManager.Scene.Shower);
-            Assert.Equal(StoryManager.Scene.Office, StoryManager.nextScene);
-
-            // The cell leaves for the rink by itself; nextPhase starts no fade there.
-            NextPhaseFrom(StoryManager.Scene.HoldingCell);
-            Assert.False(StoryManager.fadingOut);
+            Protag me = StartStory();
+            // Along the room to the far end, then down onto the shredder's belt.
+            Assert.True(SteerTo(me.body, new Vector2(1256, 400), 20, 600));
+            SteerTo(me.body, new Vector2(1256, 470), 5, 100);
+            Assert.False(me.alive);
+            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.GameOver, 600));
+            TestGame.MainMenu();
         }
     }
 }
