@@ -1164,6 +1164,9 @@ namespace BloodHockey
             {
                 h.wayPoints.Clear();
                 h.hasPuck = false;
+                // A match left within 0.3 s of a face-off's drop leaves the centres unable to
+                // take the puck; the tutorial, which has no face-off, would never give it back.
+                h.canGetPuck = true;
                 h.state = HockeyMan.CharacterState.skating;
                 h.isControlled = false;
                 h.injuryTimer = 0;
