@@ -405,13 +405,23 @@ namespace BloodHockey
             if (actionHit(p, CYCLE))
                 cyclePlayer(p);
 
+            HockeyMan h = GameManager.hockeyPlayerList[p.indexBeingControlled];
+            Vector2 dir = direction(p);
+            // A charge is let go when its button comes up, even once movement is off (the
+            // tutorial turns it off at its marks), so the shot's animation runs out.
+            if (h.isCharging && h.state == HockeyMan.CharacterState.shooting && !actionDown(p, h.isShot ? SHOOT : PASS, false))
+            {
+                // Up or down at the release aims the shot off the goal's centre, in steps of 10
+                // px up to half the goal's height; 0 lets shootPuck pick at random.
+                h.aimDisplacement = (int)(dir.Y * GameManager.HalfTheGoalsHeight / 10) * 10;
+                h.isCharging = false;
+            }
+
             bool fighting = state == GameManager.gameState.playingFighting || state == GameManager.gameState.Riot;
             bool playing = state == GameManager.gameState.playingNormal || (state == GameManager.gameState.tutorialMode && Tutorial.movementEnabled);
             if (!fighting && !playing)
                 return;
 
-            HockeyMan h = GameManager.hockeyPlayerList[p.indexBeingControlled];
-            Vector2 dir = direction(p);
             // passPuck picks the teammate this points at.
             h.thumbStick = dir;
             skate(h, dir);
@@ -454,14 +464,6 @@ namespace BloodHockey
             {
                 h.aimingVector = Vector2.Zero;
                 h.passingTargetFound = false;
-            }
-
-            if (h.isCharging && h.state == HockeyMan.CharacterState.shooting && !actionDown(p, h.isShot ? SHOOT : PASS, false))
-            {
-                // Up or down at the release aims the shot off the goal's centre, in steps of 10
-                // px up to half the goal's height; 0 lets shootPuck pick at random.
-                h.aimDisplacement = (int)(dir.Y * GameManager.HalfTheGoalsHeight / 10) * 10;
-                h.isCharging = false;
             }
         }
 
