@@ -129,6 +129,9 @@ namespace BloodHockey
 
             //i can clear my entire health easily
             GameManager.hockeyPlayerList[0].riotHealth = 6;
+            // The match's end left him celebrating: he skates and punches from the fight's start.
+            GameManager.hockeyPlayerList[0].state = HockeyMan.CharacterState.skating;
+            GameManager.hockeyPlayerList[0].isCharging = false;
 
             // Stored so that the game-over zoom in phase 10 can be undone.
             zoomFactorStored = Camera.Zoom;
@@ -449,6 +452,9 @@ namespace BloodHockey
                     
 
                 }
+                // The exit the pointer marks: the gap loadEvent opened where topWall2 stood.
+                else if (Vector2.Distance(ConvertUnits.ToDisplayUnits(GameManager.hockeyPlayerList[0].body.Position), new Vector2(1124, -25)) <= 25)
+                    loadResurfacerEvent();
 
             }
 
