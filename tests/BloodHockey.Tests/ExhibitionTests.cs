@@ -182,14 +182,27 @@ namespace BloodHockey.Tests
         public void TheCheckKeyKnocksDownAnOpponentInReach()
         {
             StartMatch();
-            // Away from the puck, an opponent a skater's width off the keyboard's skater.
-            HockeyMan me = KeyboardSkater();
-            HockeyMan opponent = GameManager.hockeyPlayerList[6];
-            Put(me, new Vector2(1120, 780));
-            Put(opponent, new Vector2(1145, 780));
-            TestGame.Frames(1);
-            Assert.Equal(HockeyMan.CharacterState.skating, opponent.state);
-            Assert.False(me.hasPuck);
+            // Away from the puck, an opponent a skater's width off the keyboard's skater (the one
+            // he controls now: a teammate who takes the puck takes the control with it). The
+            // computer rolls for the opponent's own check as soon as he is beside a skater of the
+            // other side, then not again for a second: they are put there until that roll has
+            // just been made and missed.
+            HockeyMan me = null, opponent = GameManager.hockeyPlayerList[6];
+            bool ready = false;
+            for (int i = 0; i < 600 && !ready; i++)
+            {
+                me = KeyboardSkater();
+                ready = me.state == HockeyMan.CharacterState.skating && opponent.state == HockeyMan.CharacterState.skating && !me.hasPuck;
+                if (ready)
+                {
+                    Put(me, new Vector2(1120, 780));
+                    Put(opponent, new Vector2(1145, 780));
+                }
+                TestGame.Frames(1);
+                ready = ready && me == KeyboardSkater() && !me.hasPuck && me.state == HockeyMan.CharacterState.skating
+                    && opponent.state == HockeyMan.CharacterState.skating && opponent.AICheckTimer < 0.1f;
+            }
+            Assert.True(ready, "the opponent's own check roll did not miss");
 
             TestGame.Press(Controller.CHECK_kb);
             // Whether he falls or is only stunned is a roll weighted by the two sizes.

@@ -1,3 +1,5 @@
+using FarseerPhysics;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -5,29 +7,54 @@ namespace BloodHockey.Tests
 {
     /// <summary>
     /// The story's match, from where the office starts it, to its end: won, the Finnish crowd
-    /// riots and the hero's knock-out ends the story; lost, the story ends at once.
+    /// riots, and the hero fights his way to the exit or is knocked out; lost, the story ends at
+    /// once.
     /// </summary>
     public class RiotTests
     {
         [Fact]
-        public void TheStorysMatchWonEndsInTheRiotAndANewExhibitionAfterItStartsAfresh()
+        public void TheStorysMatchWonEndsInTheRiotWhoseExitLeadsToTheResurfacerAndANewExhibitionAfterItStartsAfresh()
         {
-            PlayStorysMatchTo(homeGoals: 2, awayGoals: 0);
+            HockeyMan hero = PlayIntoTheFight();
 
-            // The crowd shakes the stands, jumps onto the ice and a teammate speaks; pad one
-            // reads the bubbles out, and the last one starts the fight.
-            Assert.Equal(GameManager.gameState.Riot, GameManager.currentGameState);
-            Assert.True(TestGame.Until(() => Riot.dialogue.Count > 0, 1500));
-            Assert.Contains(GameManager.hockeyPlayerList, h => h.riotMode);
-            Assert.True(TestGame.PressUntil(Buttons.A, () => Riot.phase == Riot.riotRules.fight, 300));
+            // Pad one's stick skates the hero up to the gap under the red pointer; on the way B
+            // punches a rioter in reach, who goes down.
+            bool punched = false;
+            for (int i = 0; i < 3000 && Riot.phase == Riot.riotRules.fight; i++)
+            {
+                HockeyMan rioter = GameManager.hockeyPlayerList.Find(h => h.riotMode && h.state != HockeyMan.CharacterState.fallen
+                    && h.state != HockeyMan.CharacterState.stunned && Vector2.Distance(h.body.Position, hero.body.Position) <= hero.checkRange);
+                if (!punched && rioter != null && hero.state == HockeyMan.CharacterState.skating)
+                {
+                    TestGame.PressPad(Buttons.B);
+                    punched = TestGame.Until(() => rioter.state == HockeyMan.CharacterState.fallen || rioter.state == HockeyMan.CharacterState.stunned, 10);
+                }
+                else
+                {
+                    Vector2 at = TestGame.Position(hero.body);
+                    TestGame.SteerTo(hero.body, System.Math.Abs(at.X - 1124) < 30 && at.Y < 80 ? new Vector2(1124, -25) : new Vector2(1124, 50), 10, 1);
+                }
+            }
+            Assert.True(punched, "no punch landed on a rioter");
+            Assert.True(hero.riotHealth > 0);
 
-            // The rioters' blows would take long to wear the hero down (the match's end leaves him
-            // celebrating, unable to skate to them); his last blow lands, and the riot's own code
-            // knocks him out and ends the story.
-            GameManager.hockeyPlayerList[0].riotHealth = 0;
-            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.GameOver, 1500));
-            Assert.Equal(Game1.ControlState.StoryMode, Game1.controlState);
-            Assert.True(TestGame.PressUntil(Buttons.A, () => Game1.controlState == Game1.ControlState.Menu, 600));
+            // Phase 20: the rioters are back and scared, and pad one drives the riot resurfacer.
+            Assert.Equal(20, Riot.phase);
+            Zamboni resurfacer = Assert.Single(GameManager.Zambonis);
+            Assert.True(resurfacer.playerControlled);
+            Assert.Contains(GameManager.hockeyPlayerList, h => h.riotMode && h.riotScared);
+            Vector2 start = TestGame.Position(resurfacer.body);
+            TestGame.Stick(-1, 0);
+            TestGame.Frames(60);
+            TestGame.Stick(0, 0);
+            Assert.True(TestGame.Position(resurfacer.body).X < start.X - 50, "the stick did not drive the resurfacer");
+
+            // The pause menu's quit ("quit" is its sixth row, then confirmed) leaves the story.
+            TestGame.Press(Keys.Escape);
+            Assert.True(TestGame.PressUntil(Keys.Down, () => OptionsMenu.currentSlot == 5, 6));
+            TestGame.Press(Keys.Enter);
+            TestGame.Press(Keys.Enter);
+            Assert.Equal(Game1.ControlState.Menu, Game1.controlState);
             Assert.Equal(MenuManager.MenuState.MainMenu, MenuManager.menuState);
 
             // A new exhibition through the menus, the keyboard playing home, starts afresh.
@@ -37,8 +64,27 @@ namespace BloodHockey.Tests
             Assert.Equal((0, 0), (GameManager.homeGoals, GameManager.awayGoals));
             Assert.Equal((0, 0), (StatsManager.homeShots, StatsManager.awayShots));
             Assert.DoesNotContain(GameManager.hockeyPlayerList, h => h.riotMode);
+            Assert.Empty(GameManager.Zambonis);
             for (int i = 6; i < 10; i++)
                 Assert.Equal(HockeyMan.Team.away, GameManager.hockeyPlayerList[i].team);
+            TestGame.MainMenu();
+        }
+
+        [Fact]
+        public void TheHeroKnockedOutInTheRiotEndsTheStoryAndTheGameOverScreenLeadsToAFreshMainMenu()
+        {
+            HockeyMan hero = PlayIntoTheFight();
+
+            // His last blow lands, and the riot's own code knocks him out and ends the story.
+            hero.riotHealth = 0;
+            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.GameOver, 1500));
+            Assert.Equal(Game1.ControlState.StoryMode, Game1.controlState);
+            Assert.True(TestGame.PressUntil(Buttons.A, () => Game1.controlState == Game1.ControlState.Menu, 600));
+            TestGame.Frames(30);
+            Assert.Equal(MenuManager.MenuState.MainMenu, MenuManager.menuState);
+            Assert.Equal(1, GameManager.period);
+            Assert.Equal((0, 0), (GameManager.homeGoals, GameManager.awayGoals));
+            Assert.DoesNotContain(GameManager.hockeyPlayerList, h => h.riotMode);
             TestGame.MainMenu();
         }
 
@@ -51,6 +97,23 @@ namespace BloodHockey.Tests
             Assert.Equal(StoryManager.Scene.GameOver, StoryManager.currentScene);
             Assert.DoesNotContain(GameManager.hockeyPlayerList, h => h.riotMode);
             TestGame.MainMenu();
+        }
+
+        /// <summary>
+        /// The story's match won: the crowd shakes the stands, jumps onto the ice and a teammate
+        /// speaks; pad one reads the bubbles out, and the last one starts the fight. Returns the
+        /// hero, on his feet.
+        /// </summary>
+        static HockeyMan PlayIntoTheFight()
+        {
+            PlayStorysMatchTo(homeGoals: 2, awayGoals: 0);
+            Assert.Equal(GameManager.gameState.Riot, GameManager.currentGameState);
+            Assert.True(TestGame.Until(() => Riot.dialogue.Count > 0, 1500));
+            Assert.Contains(GameManager.hockeyPlayerList, h => h.riotMode);
+            Assert.True(TestGame.PressUntil(Buttons.A, () => Riot.phase == Riot.riotRules.fight, 300));
+            HockeyMan hero = GameManager.hockeyPlayerList[0];
+            Assert.Equal(HockeyMan.CharacterState.skating, hero.state);
+            return hero;
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
-using FarseerPhysics;
-using FarseerPhysics.Dynamics;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -9,25 +8,6 @@ namespace BloodHockey.Tests
     public class StoryTests
     {
         static readonly Buttons[] formButtons = { Buttons.A, Buttons.B, Buttons.X, Buttons.Y };
-
-        /// <summary>
-        /// Holds pad one's stick towards the target, less the body's own speed so it does not
-        /// sail past, until the body is within reach of it, for at most the given frames.
-        /// </summary>
-        static bool SteerTo(Body body, Vector2 target, float within, int frames)
-        {
-            for (int i = 0; i < frames && Vector2.Distance(target, Position(body)) > within; i++)
-            {
-                Vector2 d = target - ConvertUnits.ToDisplayUnits(body.Position + body.LinearVelocity * 0.4f);
-                d.Normalize();
-                TestGame.Stick(d.X, -d.Y);
-                TestGame.Frames(1);
-            }
-            TestGame.Stick(0, 0);
-            return Vector2.Distance(target, Position(body)) <= within;
-        }
-
-        static Vector2 Position(Body body) { return ConvertUnits.ToDisplayUnits(body.Position); }
 
         /// <summary>
         /// From the main menu, story mode chosen with pad one, the intro skipped and the
@@ -49,16 +29,14 @@ namespace BloodHockey.Tests
             return me;
         }
 
-        // Flaky: in some runs the tutorial's passing drill sticks, the hero held in the shooting
-        // state without the puck (not yet mended, see the README).
-        [Fact(Skip = "the tutorial's passing drill sometimes sticks: the hero stays in the shooting state without the puck")]
+        [Fact]
         public void StoryModeRunsFromTheMainMenuThroughItsScenesToTheStorysMatch()
         {
             Protag me = StartStory();
 
             // To the desk, round the cubicle wall, and A starts a form: six buttons to type.
-            Assert.True(SteerTo(me.body, new Vector2(600, 400), 12, 300));
-            Assert.True(SteerTo(me.body, new Vector2(600, 445), 12, 300));
+            Assert.True(TestGame.SteerTo(me.body, new Vector2(600, 400), 12, 300));
+            Assert.True(TestGame.SteerTo(me.body, new Vector2(600, 445), 12, 300));
             TestGame.PressPad(Buttons.A);
             Assert.Equal(6, PaperworkFacility.paperworkInts.Count);
 
@@ -87,7 +65,7 @@ namespace BloodHockey.Tests
             Assert.Equal(1, PaperworkFacility.errorCounter);
 
             // The phone: the voice is heard out and its question answered yes, which unlocks the punch.
-            Assert.True(SteerTo(me.body, new Vector2(640, 448), 8, 300));
+            Assert.True(TestGame.SteerTo(me.body, new Vector2(640, 448), 8, 300));
             TestGame.PressPad(Buttons.A);
             Assert.True(TestGame.PressUntil(Buttons.A, () => PaperworkFacility.miscDialogue.Count > 0 && PaperworkFacility.miscDialogue[0].isQuestion && PaperworkFacility.miscDialogue[0].completed, 100));
             TestGame.PressPad(Buttons.DPadDown);
@@ -101,9 +79,18 @@ namespace BloodHockey.Tests
             TestGame.PressPad(Buttons.B);
             TestGame.Frames(5);
             Assert.True(PaperworkFacility.alarmTriggered);
-            // Out of the cubicle, where the guards coming in from the left can see him.
-            Assert.True(SteerTo(me.body, new Vector2(640, 385), 10, 300));
-            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.HoldingCell, 1500));
+            // Out of the cubicle, where the guards coming in from the left can see him, he walks
+            // at the nearest one until they have knocked him out: their blows push him away from
+            // them, and standing still they would carry him into the shredder at the room's end.
+            Assert.True(TestGame.SteerTo(me.body, new Vector2(640, 385), 10, 300));
+            for (int i = 0; i < 3000 && me.paperworkHealth > 0; i++)
+            {
+                Vector2 at = TestGame.Position(me.body);
+                Goon nearest = StoryManager.Goons.OrderBy(g => Vector2.Distance(TestGame.Position(g.body), at)).First();
+                TestGame.SteerTo(me.body, TestGame.Position(nearest.body), 0, 1);
+            }
+            Assert.True(me.alive);
+            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.HoldingCell, 600));
 
             // The trial is read through with A; the coach's offer taken, the cell fades to the rink.
             Assert.True(TestGame.PressUntil(Buttons.A, () => GameManager.currentGameState == GameManager.gameState.tutorialMode, 1500));
@@ -114,18 +101,24 @@ namespace BloodHockey.Tests
             HockeyMan skater = GameManager.hockeyPlayerList[0];
             for (int i = 0; i < 3000 && Tutorial.phase == 3; i++)
             {
-                if (Tutorial.pass1Complete && Tutorial.pass2Complete)
-                    SteerTo(skater.body, new Vector2(1222, 457), 20, 1);
+                if (Tutorial.pass1Complete && Tutorial.pass2Complete && (skater.hasPuck || skater.isCharging))
+                {
+                    // The puck taken once more, pass is held down onto the mark, where the drill
+                    // takes the puck; the charge is let go after.
+                    TestGame.HoldPad(Buttons.A);
+                    TestGame.SteerTo(skater.body, new Vector2(1222, 457), 20, 1);
+                }
                 else if (skater.hasPuck)
                 {
-                    Vector2 d = Position(GameManager.hockeyPlayerList[Tutorial.pass1Complete ? 2 : 1].body) - Position(skater.body);
+                    Vector2 d = TestGame.Position(GameManager.hockeyPlayerList[Tutorial.pass1Complete ? 2 : 1].body) - TestGame.Position(skater.body);
                     d.Normalize();
                     TestGame.Stick(d.X, -d.Y);
                     TestGame.PressPad(Buttons.A);
                 }
                 else
-                    SteerTo(skater.body, Position(PhysicsManager.puckList[0].body), 5, 1);
+                    TestGame.SteerTo(skater.body, TestGame.Position(PhysicsManager.puckList[0].body), 5, 1);
             }
+            TestGame.HoldPad();
             TestGame.Stick(0, 0);
             Assert.True(Tutorial.passTutorialCompleted);
 
@@ -133,9 +126,9 @@ namespace BloodHockey.Tests
             for (int i = 0; i < 3000 && Tutorial.phase == 6; i++)
             {
                 if (Tutorial.goals > 0 && Tutorial.shootingTutorialTimer >= 30)
-                    SteerTo(skater.body, new Vector2(1222, 457), 20, 1);
-                else if (skater.hasPuck && Vector2.Distance(Position(skater.body), new Vector2(1800, 460)) > 60)
-                    SteerTo(skater.body, new Vector2(1800, 460), 60, 1);
+                    TestGame.SteerTo(skater.body, new Vector2(1222, 457), 20, 1);
+                else if (skater.hasPuck && Vector2.Distance(TestGame.Position(skater.body), new Vector2(1800, 460)) > 60)
+                    TestGame.SteerTo(skater.body, new Vector2(1800, 460), 60, 1);
                 else if (skater.hasPuck)
                 {
                     // Aimed a little below the goal's centre.
@@ -143,7 +136,7 @@ namespace BloodHockey.Tests
                     TestGame.PressPad(Buttons.X);
                 }
                 else if (Tutorial.goals == 0)
-                    SteerTo(skater.body, Position(PhysicsManager.puckList[0].body), 5, 1);
+                    TestGame.SteerTo(skater.body, TestGame.Position(PhysicsManager.puckList[0].body), 5, 1);
                 else
                     TestGame.Frames(1);
             }
@@ -174,8 +167,8 @@ namespace BloodHockey.Tests
         {
             Protag me = StartStory();
             // Along the room to the far end, then down onto the shredder's belt.
-            Assert.True(SteerTo(me.body, new Vector2(1256, 400), 20, 600));
-            SteerTo(me.body, new Vector2(1256, 470), 5, 100);
+            Assert.True(TestGame.SteerTo(me.body, new Vector2(1256, 400), 20, 600));
+            TestGame.SteerTo(me.body, new Vector2(1256, 470), 5, 100);
             Assert.False(me.alive);
             Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.GameOver, 600));
             TestGame.MainMenu();

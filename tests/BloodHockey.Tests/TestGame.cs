@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using FarseerPhysics;
+using FarseerPhysics.Dynamics;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -225,6 +228,29 @@ namespace BloodHockey.Tests
             HoldPad();
             Frames(1);
         }
+
+        /// <summary>
+        /// Holds pad one's stick towards the target, less the body's own speed so it does not
+        /// sail past, until the body is within reach of it, for at most the given frames; at
+        /// least one frame is played, so that a loop of single steps always moves the game on.
+        /// </summary>
+        public static bool SteerTo(Body body, Vector2 target, float within, int frames)
+        {
+            int i = 0;
+            do
+            {
+                Vector2 d = target - ConvertUnits.ToDisplayUnits(body.Position + body.LinearVelocity * 0.4f);
+                if (d != Vector2.Zero)
+                    d.Normalize();
+                Stick(d.X, -d.Y);
+                Frames(1);
+            }
+            while (++i < frames && Vector2.Distance(target, Position(body)) > within);
+            Stick(0, 0);
+            return Vector2.Distance(target, Position(body)) <= within;
+        }
+
+        public static Vector2 Position(Body body) { return ConvertUnits.ToDisplayUnits(body.Position); }
 
         /// <summary>Pad one's left stick, -1 to 1 each way; +y is up, as XNA reads it.</summary>
         public static void Stick(float x, float y)
