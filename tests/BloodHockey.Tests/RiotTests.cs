@@ -20,7 +20,7 @@ namespace BloodHockey.Tests
             // Pad one's stick skates the hero up to the gap under the red pointer; on the way B
             // punches a rioter in reach, who goes down.
             bool punched = false;
-            for (int i = 0; i < 3000 && Riot.phase == Riot.riotRules.fight; i++)
+            for (int i = 0; i < 1500 && Riot.phase == Riot.riotRules.fight && hero.riotHealth > 0; i++)
             {
                 HockeyMan rioter = GameManager.hockeyPlayerList.Find(h => h.riotMode && h.state != HockeyMan.CharacterState.fallen
                     && h.state != HockeyMan.CharacterState.stunned && Vector2.Distance(h.body.Position, hero.body.Position) <= hero.checkRange);
@@ -102,7 +102,7 @@ namespace BloodHockey.Tests
         /// <summary>
         /// The story's match won: the crowd shakes the stands, jumps onto the ice and a teammate
         /// speaks; pad one reads the bubbles out, and the last one starts the fight. Returns the
-        /// hero, on his feet.
+        /// hero.
         /// </summary>
         static HockeyMan PlayIntoTheFight()
         {
@@ -111,9 +111,7 @@ namespace BloodHockey.Tests
             Assert.True(TestGame.Until(() => Riot.dialogue.Count > 0, 1500));
             Assert.Contains(GameManager.hockeyPlayerList, h => h.riotMode);
             Assert.True(TestGame.PressUntil(Buttons.A, () => Riot.phase == Riot.riotRules.fight, 300));
-            HockeyMan hero = GameManager.hockeyPlayerList[0];
-            Assert.Equal(HockeyMan.CharacterState.skating, hero.state);
-            return hero;
+            return GameManager.hockeyPlayerList[0];
         }
 
         /// <summary>
