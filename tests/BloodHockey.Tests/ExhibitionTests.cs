@@ -182,16 +182,17 @@ namespace BloodHockey.Tests
         public void TheCheckKeyKnocksDownAnOpponentInReach()
         {
             StartMatch();
-            // Away from the puck, an opponent a skater's width off the keyboard's skater (the one
-            // he controls now: a teammate who takes the puck takes the control with it). The
-            // computer rolls for the opponent's own check as soon as he is beside a skater of the
-            // other side, then not again for a second: they are put there until that roll has
-            // just been made and missed.
-            HockeyMan me = null, opponent = GameManager.hockeyPlayerList[6];
+            // Away from the puck, an opponent without it a skater's width off the keyboard's
+            // skater (the one he controls now: a teammate who takes the puck takes the control
+            // with it). The computer rolls for the opponent's own check as soon as he is beside a
+            // skater of the other side, then not again for a second: they are put there until
+            // that roll has been made and missed, with the next one at least half a second away.
+            HockeyMan me = null, opponent = null;
             bool ready = false;
             for (int i = 0; i < 600 && !ready; i++)
             {
                 me = KeyboardSkater();
+                opponent = GameManager.hockeyPlayerList.GetRange(6, 4).Find(h => !h.hasPuck);
                 ready = me.state == HockeyMan.CharacterState.skating && opponent.state == HockeyMan.CharacterState.skating && !me.hasPuck;
                 if (ready)
                 {
@@ -199,15 +200,17 @@ namespace BloodHockey.Tests
                     Put(opponent, new Vector2(1145, 780));
                 }
                 TestGame.Frames(1);
-                ready = ready && me == KeyboardSkater() && !me.hasPuck && me.state == HockeyMan.CharacterState.skating
-                    && opponent.state == HockeyMan.CharacterState.skating && opponent.AICheckTimer < 0.1f;
+                ready = ready && me == KeyboardSkater() && !me.hasPuck && !opponent.hasPuck && me.state == HockeyMan.CharacterState.skating
+                    && opponent.state == HockeyMan.CharacterState.skating && opponent.AICheckTimer < 0.5f;
             }
             Assert.True(ready, "the opponent's own check roll did not miss");
 
-            TestGame.Press(Controller.CHECK_kb);
-            // Whether he falls or is only stunned is a roll weighted by the two sizes.
-            TestGame.Until(() => opponent.state != HockeyMan.CharacterState.skating, 10);
+            // The check lands on the frame the key goes down. Whether he falls or is only stunned
+            // is a roll weighted by the two sizes.
+            TestGame.Hold(Controller.CHECK_kb);
+            TestGame.Frames(1);
             Assert.Contains(opponent.state, new[] { HockeyMan.CharacterState.fallen, HockeyMan.CharacterState.stunned });
+            TestGame.Hold();
         }
 
         [Fact]

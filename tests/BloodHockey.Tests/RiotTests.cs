@@ -1,4 +1,4 @@
-using FarseerPhysics;
+using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -17,25 +17,32 @@ namespace BloodHockey.Tests
         {
             HockeyMan hero = PlayIntoTheFight();
 
-            // Pad one's stick skates the hero up to the gap under the red pointer; on the way B
-            // punches a rioter in reach, who goes down.
+            // On his way, pad one's stick skates the hero up to the nearest rioter on his feet, and
+            // B, pressed in reach, knocks him down on the frame it goes down.
             bool punched = false;
-            for (int i = 0; i < 1500 && Riot.phase == Riot.riotRules.fight && hero.riotHealth > 0; i++)
+            for (int i = 0; i < 600 && !punched && hero.riotHealth > 0; i++)
             {
-                HockeyMan rioter = GameManager.hockeyPlayerList.Find(h => h.riotMode && h.state != HockeyMan.CharacterState.fallen
-                    && h.state != HockeyMan.CharacterState.stunned && Vector2.Distance(h.body.Position, hero.body.Position) <= hero.checkRange);
-                if (!punched && rioter != null && hero.state == HockeyMan.CharacterState.skating)
+                HockeyMan rioter = GameManager.hockeyPlayerList.Where(h => h.riotMode && h.state != HockeyMan.CharacterState.fallen
+                    && h.state != HockeyMan.CharacterState.stunned).OrderBy(h => Vector2.Distance(h.body.Position, hero.body.Position)).First();
+                if (hero.state == HockeyMan.CharacterState.skating && Vector2.Distance(rioter.body.Position, hero.body.Position) <= hero.checkRange * 0.8f)
                 {
-                    TestGame.PressPad(Buttons.B);
-                    punched = TestGame.Until(() => rioter.state == HockeyMan.CharacterState.fallen || rioter.state == HockeyMan.CharacterState.stunned, 10);
+                    TestGame.HoldPad(Buttons.B);
+                    TestGame.Frames(1);
+                    punched = rioter.state == HockeyMan.CharacterState.fallen || rioter.state == HockeyMan.CharacterState.stunned;
+                    TestGame.HoldPad();
+                    TestGame.Frames(1);
                 }
                 else
-                {
-                    Vector2 at = TestGame.Position(hero.body);
-                    TestGame.SteerTo(hero.body, System.Math.Abs(at.X - 1124) < 30 && at.Y < 80 ? new Vector2(1124, -25) : new Vector2(1124, 50), 10, 1);
-                }
+                    TestGame.SteerTo(hero.body, TestGame.Position(rioter.body), 0, 1);
             }
             Assert.True(punched, "no punch landed on a rioter");
+
+            // Then up to the gap under the red pointer.
+            for (int i = 0; i < 1500 && Riot.phase == Riot.riotRules.fight && hero.riotHealth > 0; i++)
+            {
+                Vector2 at = TestGame.Position(hero.body);
+                TestGame.SteerTo(hero.body, System.Math.Abs(at.X - 1124) < 30 && at.Y < 80 ? new Vector2(1124, -25) : new Vector2(1124, 50), 10, 1);
+            }
             Assert.True(hero.riotHealth > 0);
 
             // Phase 20: the rioters are back and scared, and pad one drives the riot resurfacer.
