@@ -132,6 +132,11 @@ namespace BloodHockey
             // The match's end left him celebrating: he skates and punches from the fight's start.
             GameManager.hockeyPlayerList[0].state = HockeyMan.CharacterState.skating;
             GameManager.hockeyPlayerList[0].isCharging = false;
+            // Pad one's player takes the hero back from whichever teammate the match left him on.
+            GameManager.hockeyPlayerList[GameManager.playerList[0].indexBeingControlled].isAccelerating = false;
+            GameManager.hockeyPlayerList[GameManager.playerList[0].indexBeingControlled].isControlled = false;
+            GameManager.playerList[0].indexBeingControlled = 0;
+            GameManager.setPlayersControlled();
 
             // Stored so that the game-over zoom in phase 10 can be undone.
             zoomFactorStored = Camera.Zoom;

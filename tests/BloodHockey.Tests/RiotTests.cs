@@ -16,6 +16,9 @@ namespace BloodHockey.Tests
         public void TheStorysMatchWonEndsInTheRiotWhoseExitLeadsToTheResurfacerAndANewExhibitionAfterItStartsAfresh()
         {
             HockeyMan hero = PlayIntoTheFight();
+            // Pad one plays the hero, and him alone, whichever teammate the match left it on.
+            Assert.Same(hero, Assert.Single(GameManager.hockeyPlayerList, h => h.isControlled));
+            Assert.Equal(0, GameManager.playerList[0].indexBeingControlled);
 
             // On his way, pad one's stick skates the hero up to the nearest rioter on his feet, and
             // B, pressed in reach, knocks him down on the frame it goes down.
@@ -122,9 +125,9 @@ namespace BloodHockey.Tests
         }
 
         /// <summary>
-        /// The story's match, started as the office starts it, brought to the last moment of its
-        /// third period at the given score; the game's clock ends it, and a press of pad one at
-        /// "press any key to continue" moves on.
+        /// The story's match, started as the office starts it, with pad one on a teammate of the
+        /// hero, brought to the last moment of its third period at the given score; the game's
+        /// clock ends it, and a press of pad one at "press any key to continue" moves on.
         /// </summary>
         static void PlayStorysMatchTo(int homeGoals, int awayGoals)
         {
@@ -136,7 +139,10 @@ namespace BloodHockey.Tests
 
             Assert.True(TestGame.Until(() => GameManager.currentGameState == GameManager.gameState.warmUp, 600));
             TestGame.SkipWarmUp();
+            // Pad one's Y, pressed while his skater has no puck, hands him the teammate nearest it.
+            Assert.True(TestGame.PressUntil(Buttons.Y, () => GameManager.playerList[0].indexBeingControlled != 0, 600));
             TestGame.EndMatch(homeGoals, awayGoals);
+            Assert.NotEqual(0, GameManager.playerList[0].indexBeingControlled);
             TestGame.PressPad(Buttons.A);
         }
     }
