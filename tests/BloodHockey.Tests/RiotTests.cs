@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -20,31 +21,39 @@ namespace BloodHockey.Tests
             Assert.Same(hero, Assert.Single(GameManager.hockeyPlayerList, h => h.isControlled));
             Assert.Equal(0, GameManager.playerList[0].indexBeingControlled);
 
-            // On his way, pad one's stick skates the hero up to the nearest rioter on his feet, and
-            // B, pressed in reach, knocks him down on the frame it goes down.
+            // On his way, pad one's stick skates the hero up to the nearest rioter on his feet away
+            // from the gap (the chase must not carry him out first), and B, pressed with rioters on
+            // their feet in reach, knocks one down on the frame it goes down.
+            bool OnHisFeet(HockeyMan h) => h.riotMode && h.state != HockeyMan.CharacterState.fallen && h.state != HockeyMan.CharacterState.stunned;
+            List<HockeyMan> InReach() => GameManager.hockeyPlayerList.Where(h => OnHisFeet(h) && hero.state == HockeyMan.CharacterState.skating
+                && Vector2.Distance(h.body.Position, hero.body.Position) <= hero.checkRange * 0.8f).ToList();
             bool punched = false;
             for (int i = 0; i < 600 && !punched && hero.riotHealth > 0; i++)
             {
-                HockeyMan rioter = GameManager.hockeyPlayerList.Where(h => h.riotMode && h.state != HockeyMan.CharacterState.fallen
-                    && h.state != HockeyMan.CharacterState.stunned).OrderBy(h => Vector2.Distance(h.body.Position, hero.body.Position)).First();
-                if (hero.state == HockeyMan.CharacterState.skating && Vector2.Distance(rioter.body.Position, hero.body.Position) <= hero.checkRange * 0.8f)
+                List<HockeyMan> near = InReach();
+                if (near.Count > 0)
                 {
                     TestGame.HoldPad(Buttons.B);
                     TestGame.Frames(1);
-                    punched = rioter.state == HockeyMan.CharacterState.fallen || rioter.state == HockeyMan.CharacterState.stunned;
+                    punched = near.Any(h => !OnHisFeet(h));
                     TestGame.HoldPad();
                     TestGame.Frames(1);
                 }
                 else
-                    TestGame.SteerTo(hero.body, TestGame.Position(rioter.body), 0, 1);
+                    TestGame.SteerTo(hero.body, TestGame.Position(GameManager.hockeyPlayerList.Where(h => OnHisFeet(h) && Vector2.Distance(TestGame.Position(h.body), new Vector2(1124, -25)) > 150)
+                        .OrderBy(h => Vector2.Distance(h.body.Position, hero.body.Position)).First().body), 0, 1);
             }
             Assert.True(punched, "no punch landed on a rioter");
 
-            // Then up to the gap under the red pointer.
+            // Then up to the gap under the red pointer, through the crowd that roams about it: B
+            // for any rioter on his feet in reach, else the stick.
             for (int i = 0; i < 1500 && Riot.phase == Riot.riotRules.fight && hero.riotHealth > 0; i++)
             {
                 Vector2 at = TestGame.Position(hero.body);
-                TestGame.SteerTo(hero.body, System.Math.Abs(at.X - 1124) < 30 && at.Y < 80 ? new Vector2(1124, -25) : new Vector2(1124, 50), 10, 1);
+                if (InReach().Count > 0)
+                    TestGame.PressPad(Buttons.B);
+                else
+                    TestGame.SteerTo(hero.body, System.Math.Abs(at.X - 1124) < 30 && at.Y < 80 ? new Vector2(1124, -25) : new Vector2(1124, 50), 10, 1);
             }
             Assert.True(hero.riotHealth > 0);
 
