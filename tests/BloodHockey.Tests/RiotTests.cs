@@ -24,6 +24,7 @@ namespace BloodHockey.Tests
             // On his way, pad one's stick skates the hero up to the nearest rioter on his feet away
             // from the gap (the chase must not carry him out first), and B, pressed with rioters on
             // their feet in reach, knocks one down on the frame it goes down.
+            Vector2 gap = new Vector2(1124, -25);
             bool OnHisFeet(HockeyMan h) => h.riotMode && h.state != HockeyMan.CharacterState.fallen && h.state != HockeyMan.CharacterState.stunned;
             List<HockeyMan> InReach() => GameManager.hockeyPlayerList.Where(h => OnHisFeet(h) && hero.state == HockeyMan.CharacterState.skating
                 && Vector2.Distance(h.body.Position, hero.body.Position) <= hero.checkRange * 0.8f).ToList();
@@ -40,7 +41,7 @@ namespace BloodHockey.Tests
                     TestGame.Frames(1);
                 }
                 else
-                    TestGame.SteerTo(hero.body, TestGame.Position(GameManager.hockeyPlayerList.Where(h => OnHisFeet(h) && Vector2.Distance(TestGame.Position(h.body), new Vector2(1124, -25)) > 150)
+                    TestGame.SteerTo(hero.body, TestGame.Position(GameManager.hockeyPlayerList.Where(h => OnHisFeet(h) && Vector2.Distance(TestGame.Position(h.body), gap) > 150)
                         .OrderBy(h => Vector2.Distance(h.body.Position, hero.body.Position)).First().body), 0, 1);
             }
             Assert.True(punched, "no punch landed on a rioter");
@@ -53,7 +54,7 @@ namespace BloodHockey.Tests
                 if (InReach().Count > 0)
                     TestGame.PressPad(Buttons.B);
                 else
-                    TestGame.SteerTo(hero.body, System.Math.Abs(at.X - 1124) < 30 && at.Y < 80 ? new Vector2(1124, -25) : new Vector2(1124, 50), 10, 1);
+                    TestGame.SteerTo(hero.body, System.Math.Abs(at.X - gap.X) < 30 && at.Y < 80 ? gap : new Vector2(gap.X, 50), 10, 1);
             }
             Assert.True(hero.riotHealth > 0);
 
