@@ -462,11 +462,11 @@ namespace BloodHockey
                 GameManager.debugV1 = ALine;
                 GameManager.debugV2 = BLine;
               
-                // This is the signed angle between the lines to the two posts, halved to get a
+                // This is the unsigned angle between the lines to the two posts, halved to get a
                 // half-width around the line to the goal centre. Straight out from the goal at 600
                 // px, the posts are 164 px apart, so the half-angle is about 7.8 degrees. The 5
                 // degree buffer widens that to about 12.8 degrees.
-                float r = (float)AngleBetween(ALine, BLine);
+                float r = (float)Math.Abs(AngleBetween(ALine, BLine));
                 r = r * 0.5f;
                 float buffer = MathHelper.ToRadians(5);
                 GameManager.angleBetweenPosts = r;
