@@ -28,8 +28,8 @@ namespace BloodHockey
 
             LOSVectorBottom = new Vector2(ConvertUnits.ToDisplayUnits(body.Position.X), ConvertUnits.ToDisplayUnits(body.Position.Y)+12.5f);
             LOSVectorTop = new Vector2(ConvertUnits.ToDisplayUnits(body.Position.X), ConvertUnits.ToDisplayUnits(body.Position.Y)-12.5f);
-            LOSVectorLeft = new Vector2(ConvertUnits.ToDisplayUnits(body.Position.X-12.5f), ConvertUnits.ToDisplayUnits(body.Position.Y));
-            LOSVectorRight = new Vector2(ConvertUnits.ToDisplayUnits(body.Position.X + 12.5f), ConvertUnits.ToDisplayUnits(body.Position.Y)-12.5f);
+            LOSVectorLeft = new Vector2(ConvertUnits.ToDisplayUnits(body.Position.X)-12.5f, ConvertUnits.ToDisplayUnits(body.Position.Y));
+            LOSVectorRight = new Vector2(ConvertUnits.ToDisplayUnits(body.Position.X) + 12.5f, ConvertUnits.ToDisplayUnits(body.Position.Y)-12.5f);
 
             skidTimer += elapsed;
 
