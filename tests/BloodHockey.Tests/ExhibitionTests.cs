@@ -179,6 +179,17 @@ namespace BloodHockey.Tests
         }
 
         [Fact]
+        public void TheComputersAwayCentreSwipesAtTheFaceOffAndWinsItFromAKeyboardThatDoesNot()
+        {
+            // Nothing is pressed at the drop, so only the away centre's own swipes send the puck,
+            // toward the end away attacks in the first period.
+            StartMatch();
+            Assert.Equal(GameManager.PuckDirection.right, GameManager.puckDirection);
+            Assert.Equal(0, StatsManager.homeFaceOffWins);
+            Assert.Equal(1, StatsManager.awayFaceOffWins);
+        }
+
+        [Fact]
         public void TheCheckKeyKnocksDownAnOpponentInReach()
         {
             StartMatch();
