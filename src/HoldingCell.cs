@@ -98,9 +98,9 @@ namespace BloodHockey
             playerSprite.AddFrame(new Rectangle(125, 100, 25, 25));
 
             fearMusic = Game1.fearTrack.CreateInstance();
-            // The multiplier 1.4 can push the product above 1. In phase 15 the volume is clamped
-            // to 0..1 while it fades.
-            fearMusic.Volume = 1.4f * MusicManager.globalVolume * MusicManager.optionsMusicVolume;
+            // The multiplier 1.4 can push the product above 1. The volume is clamped to 0..1 here
+            // and again in phase 15 while it fades.
+            fearMusic.Volume = MathHelper.Clamp(1.4f * MusicManager.globalVolume * MusicManager.optionsMusicVolume, 0f, 1f);
             fearMusic.IsLooped = true;
             fearMusic.Play();
 

@@ -90,7 +90,19 @@ namespace BloodHockey.Tests
                 TestGame.SteerTo(me.body, TestGame.Position(nearest.body), 0, 1);
             }
             Assert.True(me.alive);
-            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.HoldingCell, 600));
+            // The music at the options' loudest: the cell's fear music, played 1.4 times as loud
+            // as the rest, is held to full volume.
+            float music = MusicManager.optionsMusicVolume;
+            MusicManager.optionsMusicVolume = 2;
+            try
+            {
+                Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.HoldingCell, 600));
+                Assert.Equal(1f, HoldingCell.fearMusic.Volume);
+            }
+            finally
+            {
+                MusicManager.optionsMusicVolume = music;
+            }
 
             // The trial is read through with A; the coach's offer taken, the cell fades to the rink.
             Assert.True(TestGame.PressUntil(Buttons.A, () => GameManager.currentGameState == GameManager.gameState.tutorialMode, 1500));
