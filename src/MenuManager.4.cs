@@ -124,15 +124,15 @@ namespace BloodHockey
             // Only a scale of exactly 1 gets the 2-pixel ring.
             if (scale == 1)
             {
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-2, -2), Color.Black* color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(2, -2), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-2, 2), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(2, 2), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-2, -2), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(2, -2), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-2, 2), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(2, 2), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-2, 0), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(0, -2), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(2, 0), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(0, 2), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-2, 0), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(0, -2), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(2, 0), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(0, 2), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                 // The coloured text is drawn last, over the outline.
                 spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0), color, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
@@ -140,15 +140,15 @@ namespace BloodHockey
             else
             {
                 // This is the 3-pixel ring used for any scale other than exactly 1.
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-3, -3), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(3, -3), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-3, 3), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(3, 3), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-3, -3), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(3, -3), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-3, 3), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(3, 3), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-3, 0), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(0, -3), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(3, 0), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
-                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(0, 3), Color.Black * color.A, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(-3, 0), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(0, -3), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(3, 0), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
+                spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0) + new Vector2(0, 3), Color.Black * (color.A / 255f), 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
 
                 spriteBatch.DrawString(Game1.font2, text, position - new Vector2(Game1.font2.MeasureString(text).X / 2 * scale, 0), color, 0f, Vector2.Zero, scale, SpriteEffects.None, 0f);
             }
