@@ -291,9 +291,9 @@ namespace BloodHockey
                     }
                 }
             }
-            // This runs in every game state, so in normal play with no player control the first
-            // waypoint is steered toward twice per frame.
-            if (wayPoints.Count > 0)
+            // Other game states steer toward the first waypoint here; normal play and fights
+            // steer in their own blocks above.
+            if (wayPoints.Count > 0 && GameManager.currentGameState != GameManager.gameState.playingNormal && GameManager.currentGameState != GameManager.gameState.playingFighting)
             {
                 moveToWayPoint(wayPoints[0]);
             }
