@@ -1009,7 +1009,7 @@ namespace BloodHockey
             // Timers use scaled game time, so slow motion also slows AI swipes.
             float time = (float)gameTime.ElapsedGameTime.TotalSeconds * GameManager.timeScale;
 
-            if ((int)team != (int)Team.home && playerIndex == 6)
+            if (team != Team.home && playerIndex == 6)
             {
                 AIFaceOffTimer += time;
                 if (AIFaceOffTimer >= AIFaceOffTime)
