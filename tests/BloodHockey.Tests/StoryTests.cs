@@ -160,9 +160,20 @@ namespace BloodHockey.Tests
             Assert.True(TestGame.PressUntil(Buttons.A, () => StoryManager.currentScene == StoryManager.Scene.Shower, 600));
             Assert.Equal(Game1.ControlState.StoryMode, Game1.controlState);
 
-            // The teammates talk, then fight until someone is down; the story fades to the office.
+            // The teammates talk, then fight until someone is down: the hero walks at the nearest
+            // one still standing and punches him in reach, as a player does. The story fades to the
+            // office.
             Assert.True(TestGame.PressUntil(Buttons.A, () => Shower.phase == 2, 300));
-            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.Office, 3000));
+            for (int i = 0; i < 5000 && Shower.phase == 2; i++)
+            {
+                Vector2 at = TestGame.Position(Shower.protag.body);
+                ShowerNPC nearest = Shower.npcList.Where(n => n.currentAnimationState != ShowerNPC.AnimationState.KOed).OrderBy(n => Vector2.Distance(TestGame.Position(n.body), at)).First();
+                if (Vector2.Distance(TestGame.Position(nearest.body), at) < 40)
+                    TestGame.PressPad(Buttons.B);
+                else
+                    TestGame.SteerTo(Shower.protag.body, TestGame.Position(nearest.body), 30, 1);
+            }
+            Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.Office, 600));
 
             // The coach's briefing read through, the office fades into the story's match.
             Assert.True(TestGame.PressUntil(Buttons.A, () => Game1.controlState == Game1.ControlState.Menu, 600));
