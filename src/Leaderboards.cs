@@ -1,3 +1,4 @@
+using System;
 using Steamworks;
 using Microsoft.Xna.Framework.Input;
 
@@ -139,9 +140,11 @@ namespace BloodHockey
     public static void onLeaderboardDownloaded(LeaderboardScoresDownloaded_t pCallback, bool success)
     {
       leaderboardEntries = pCallback.m_hSteamLeaderboardEntries;
-      // entryCount is shared and overwritten by whichever download finishes last, so it does not
-      // reliably give the size of any one list. The success flag is not checked.
+      // Each list is emptied before it is filled, so a shorter download leaves no entries of the
+      // one before it. entryCount is shared: it holds only the size of the latest download. The
+      // success flag is not checked.
       entryCount = pCallback.m_cEntryCount;
+      Array.Clear(entriesGlobal10);
       for (int i = 0; i < entryCount; i++)
       {
         SteamUserStats.GetDownloadedLeaderboardEntry(leaderboardEntries, i, out entriesGlobal10[i], null, 0);
@@ -151,6 +154,7 @@ namespace BloodHockey
     {
       leaderboardEntriesUser = pCallback.m_hSteamLeaderboardEntries;
       entryCount = pCallback.m_cEntryCount;
+      Array.Clear(entriesGlobalUser);
       for (int i = 0; i < entryCount; i++)
       {
         SteamUserStats.GetDownloadedLeaderboardEntry(leaderboardEntriesUser, i, out entriesGlobalUser[i], null, 0);
@@ -162,6 +166,7 @@ namespace BloodHockey
     {
       leaderboardEntriesFriends10 = pCallback.m_hSteamLeaderboardEntries;
       entryCount = pCallback.m_cEntryCount;
+      Array.Clear(entriesFriends10);
       for (int i = 0; i < entryCount; i++)
       {
         SteamUserStats.GetDownloadedLeaderboardEntry(leaderboardEntriesFriends10, i, out entriesFriends10[i], null, 0);
@@ -172,6 +177,7 @@ namespace BloodHockey
     {
       leaderboardEntriesFriendsUser = pCallback.m_hSteamLeaderboardEntries;
       entryCount = pCallback.m_cEntryCount;
+      Array.Clear(entriesFriendUser);
       for (int i = 0; i < entryCount; i++)
       {
         SteamUserStats.GetDownloadedLeaderboardEntry(leaderboardEntriesFriendsUser, i, out entriesFriendUser[i], null, 0);

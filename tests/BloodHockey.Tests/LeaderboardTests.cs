@@ -28,6 +28,11 @@ namespace BloodHockey.Tests
             Assert.Equal(0, MenuManager.currentLeaderboard);
             Assert.Equal(1, Leaderboards.entriesGlobal10[0].m_nGlobalRank);
             Assert.Equal(wins + 1, Leaderboards.entriesGlobal10[0].m_nScore);
+
+            // A board no one has scored on downloads no entries: the column then shows no row of
+            // the board shown before it.
+            Leaderboards.onLeaderboardDownloaded(new Steamworks.LeaderboardScoresDownloaded_t(), true);
+            Assert.Equal(0, Leaderboards.entriesGlobal10[0].m_nGlobalRank);
             TestGame.Press(Keys.Escape);
         }
     }
