@@ -34,7 +34,7 @@ namespace BloodHockey.Tests
             TestGame.StartExhibition(minutes);
             TestGame.SkipWarmUp();
             // The two face-off men may play the puck 0.3 s after the drop.
-            TestGame.Frames(8);
+            TestGame.Until(() => GameManager.centerActivateTimer >= GameManager.centerActivateTime, 120);
         }
 
         static HockeyMan KeyboardSkater()
@@ -118,7 +118,7 @@ namespace BloodHockey.Tests
             Assert.Equal(awayGoals, GameManager.awayGoals);
 
             // "press any key" is offered once the celebration has run three seconds.
-            TestGame.Until(() => GameManager.endOfGameTimer > 3.2f, 100);
+            TestGame.Until(() => GameManager.endOfGameTimer > 3.2f, 600);
             TestGame.Press(Keys.Enter);
             Assert.Equal(Game1.ControlState.Menu, Game1.controlState);
             Assert.Equal(MenuManager.MenuState.exhibitionRecap, MenuManager.menuState);

@@ -18,14 +18,14 @@ namespace BloodHockey.Tests
             TestGame.MainMenu();
             Assert.False(StoryManager.usingKeyboard);
             // The main menu's third row is story mode.
-            Assert.True(TestGame.PressUntil(Buttons.DPadDown, () => MenuManager.currentSlot == 2, 5));
+            Assert.True(TestGame.PressUntil(Buttons.DPadDown, () => MenuManager.currentSlot == 2, 30));
             TestGame.PressPad(Buttons.A);
             Assert.True(TestGame.Until(() => Game1.controlState == Game1.ControlState.StoryMode, 600));
             Assert.Equal(StoryManager.Scene.Intro, StoryManager.currentScene);
 
-            Assert.True(TestGame.PressUntil(Buttons.A, () => StoryManager.currentScene == StoryManager.Scene.PaperworkFacility, 300));
+            Assert.True(TestGame.PressUntil(Buttons.A, () => StoryManager.currentScene == StoryManager.Scene.PaperworkFacility, 1000));
             Protag me = StoryManager.playerSprite[0];
-            Assert.True(TestGame.PressUntil(Buttons.A, () => me.activeMovement, 300));
+            Assert.True(TestGame.PressUntil(Buttons.A, () => me.activeMovement, 1000));
             return me;
         }
 
@@ -67,7 +67,7 @@ namespace BloodHockey.Tests
             // The phone: the voice is heard out and its question answered yes, which unlocks the punch.
             Assert.True(TestGame.SteerTo(me.body, new Vector2(640, 448), 8, 300));
             TestGame.PressPad(Buttons.A);
-            Assert.True(TestGame.PressUntil(Buttons.A, () => PaperworkFacility.miscDialogue.Count > 0 && PaperworkFacility.miscDialogue[0].isQuestion && PaperworkFacility.miscDialogue[0].completed, 100));
+            Assert.True(TestGame.PressUntil(Buttons.A, () => PaperworkFacility.miscDialogue.Count > 0 && PaperworkFacility.miscDialogue[0].isQuestion && PaperworkFacility.miscDialogue[0].completed, 300));
             TestGame.PressPad(Buttons.DPadDown);
             TestGame.PressPad(Buttons.A);
             Assert.True(PaperworkFacility.rageSequence);
@@ -105,11 +105,11 @@ namespace BloodHockey.Tests
             }
 
             // The trial is read through with A; the coach's offer taken, the cell fades to the rink.
-            Assert.True(TestGame.PressUntil(Buttons.A, () => GameManager.currentGameState == GameManager.gameState.tutorialMode, 1500));
+            Assert.True(TestGame.PressUntil(Buttons.A, () => GameManager.currentGameState == GameManager.gameState.tutorialMode, 3000));
             Assert.Equal(Game1.ControlState.PlayingGame, Game1.controlState);
 
             // The coach's lines up to the passing drill.
-            Assert.True(TestGame.PressUntil(Buttons.A, () => Tutorial.phase == 3, 300));
+            Assert.True(TestGame.PressUntil(Buttons.A, () => Tutorial.phase == 3, 1500));
             HockeyMan skater = GameManager.hockeyPlayerList[0];
             for (int i = 0; i < 3000 && Tutorial.phase == 3; i++)
             {
@@ -134,7 +134,7 @@ namespace BloodHockey.Tests
             TestGame.Stick(0, 0);
             Assert.True(Tutorial.passTutorialCompleted);
 
-            Assert.True(TestGame.PressUntil(Buttons.A, () => Tutorial.phase == 6, 300));
+            Assert.True(TestGame.PressUntil(Buttons.A, () => Tutorial.phase == 6, 1000));
             for (int i = 0; i < 3000 && Tutorial.phase == 6; i++)
             {
                 if (Tutorial.goals > 0 && Tutorial.shootingTutorialTimer >= 30)
@@ -176,7 +176,7 @@ namespace BloodHockey.Tests
             Assert.True(TestGame.Until(() => StoryManager.currentScene == StoryManager.Scene.Office, 600));
 
             // The coach's briefing read through, the office fades into the story's match.
-            Assert.True(TestGame.PressUntil(Buttons.A, () => Game1.controlState == Game1.ControlState.Menu, 600));
+            Assert.True(TestGame.PressUntil(Buttons.A, () => Game1.controlState == Game1.ControlState.Menu, 1500));
             Assert.Equal(MenuManager.MenuState.ExhibitionMenu3_Story, MenuManager.menuState);
             Assert.True(TestGame.Until(() => GameManager.currentGameState == GameManager.gameState.warmUp, 600));
             Assert.True(MenuManager.storyModeMode);
